@@ -727,11 +727,6 @@ namespace iTube
 			}
 		}
 
-		 
-		private void MessageBox(string p)
-		{
-			throw new Exception("The method or operation is not implemented.");
-		}
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			launchURL("http://www.vendor.example");

@@ -235,7 +235,7 @@ namespace iTube
         /// assembly. If it is wrong, construction still succeeds, but the first lookup throws
         /// MissingManifestResourceException.
         /// </summary>
-        private ResourceManager m_ResourceManager = new ResourceManager("iTube.Myresource", Assembly.GetExecutingAssembly());
+        private ResourceManager m_ResourceManager = new ResourceManager("iTube.MyResource", Assembly.GetExecutingAssembly());
         /// <summary>
         /// サーバー情報
         /// </summary>
