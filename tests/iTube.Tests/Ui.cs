@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using iTube;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace iTube.Tests
+{
+    /// <summary>
+    /// Runs every form on one UI thread (the program's named mutex and Mono's toolkit both want
+    /// the same thread), reaches FormMain's private members, and answers modal dialogs.
+    /// </summary>
+    internal static class Ui
+    {
+        public const string Key = "ENCRYPTION_KEY_PLACEHOLDER";
+        private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            var thread = new Thread(() => { foreach (var action in queue.GetConsumingEnumerable()) action(); });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        public static string DocPath
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Movie_DL4") + "/"; }
+        }
+
+        /// <summary>Runs the action on the UI thread and waits for it, rethrowing its failure.</summary>
+        public static void Run(Action action, int seconds = 60)
+        {
+            Exception failure = null;
+            var done = new ManualResetEventSlim();
+            queue.Add(() =>
+            {
+                try { action(); }
+                catch (Exception e) { failure = e; }
+                finally { done.Set(); }
+            });
+            Assert.True(done.Wait(seconds * 1000), "the UI thread did not finish");
+            if (failure != null)
+            {
+                throw new Exception("on the UI thread", failure);
+            }
+        }
+
+        /// <summary>An empty Movie_DL4 folder, optionally with a settings.ini.</summary>
+        public static void FreshHome(string settings = null)
+        {
+            if (Directory.Exists(DocPath))
+            {
+                Directory.Delete(DocPath, true);
+            }
+            Directory.CreateDirectory(DocPath);
+            if (settings != null)
+            {
+                File.WriteAllText(DocPath + "settings.ini", settings);
+            }
+        }
+
+        /// <summary>Creates FormMain and shows it, which runs FormMain_Load.</summary>
+        public static FormMain Start()
+        {
+            var form = new FormMain();
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Once a form whose type is named typeName opens (a dialog shown modally by the code
+        /// under test), runs answer on it.
+        /// </summary>
+        public static void Answer(string typeName, Action<Form> answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    answer(form);
+                }
+            };
+            timer.Start();
+        }
+
+        public static Control Control(Form form, string name)
+        {
+            return form.Controls.Find(name, true).Single();
+        }
+    }
+}
