@@ -114,6 +114,37 @@ namespace iTube.Tests
             timer.Start();
         }
 
+        /// <summary>Answers the next showing of a save dialog with this path and file type.</summary>
+        public static void SaveAs(SaveFileDialog dialog, string path, int filterIndex)
+        {
+            Answer("DialogForm", form =>
+            {
+                ((ComboBox)Field(dialog, "fileTypeComboBox")).SelectedIndex = filterIndex - 1;
+                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
+                ((Button)Field(dialog, "openSaveButton")).PerformClick();
+            });
+        }
+
+        /// <summary>Closes the next message box and hands its text to the caller.</summary>
+        public static void AnswerMessage(Action<string> read)
+        {
+            Answer("MessageBoxForm", form =>
+            {
+                read((string)Field(form, "msgbox_text"));
+                form.Close();
+            });
+        }
+
+        private static object Field(object target, string name)
+        {
+            var type = target.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+            {
+                type = type.BaseType;
+            }
+            return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
         public static Control Control(Form form, string name)
         {
             return form.Controls.Find(name, true).Single();

@@ -1,0 +1,85 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace iTube.Tests
+{
+    public class YouTubeTests
+    {
+        private static readonly string Out = Path.Combine(Path.GetTempPath(), "itube-test-out");
+
+        private static string Target(string name)
+        {
+            Directory.CreateDirectory(Out);
+            string path = Path.Combine(Out, name);
+            File.Delete(path);
+            return path;
+        }
+
+        [Fact]
+        public void AYouTubeVideoIsFetchedConvertedAndSavedToAFile()
+        {
+            Ui.Run(() =>
+            {
+                SiteStandIn.Start();
+                Ui.FreshHome("[general]\nhomepage=0\n");
+                using (var form = Ui.Start())
+                {
+                    string target = Target("clip.mp4");
+                    Ui.Get<TextBox>(form, "txtURL").Text = "https://www.youtube.com/watch?v=clip240";
+                    Ui.SaveAs(Ui.Get<SaveFileDialog>(form, "saveFileDialog1"), target, 1);
+                    Ui.Get<ToolStripMenuItem>(form, "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem").PerformClick();
+
+                    var queue = Ui.Get<ListView>(form, "listViewList");
+                    Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0), "the job did not finish");
+                    Assert.Equal("完了", Ui.Get<Label>(form, "lblStatus").Text);
+                    Assert.Equal("320x240 5s", SiteStandIn.Probe(target));
+                    var history = Ui.Get<ListView>(form, "listViewLog").Items.Cast<ListViewItem>().Last();
+                    Assert.Equal("SampleClip", history.SubItems[1].Text);
+                    Assert.Equal("https://www.youtube.com/watch?v=clip240", history.SubItems[2].Text);
+                    Assert.EndsWith(",SampleClip,https://www.youtube.com/watch?v=clip240", File.ReadAllLines(Ui.DocPath + "Movie_DL4.log").Last());
+                }
+            }, 300);
+        }
+
+        [Fact]
+        public void AnUnknownUrlIsRefusedAndQueuesNothing()
+        {
+            Ui.Run(() =>
+            {
+                Ui.FreshHome("[general]\nhomepage=0\n");
+                using (var form = Ui.Start())
+                {
+                    string message = null;
+                    Ui.Get<TextBox>(form, "txtURL").Text = "http://www.example.com/watch?v=clip240";
+                    Ui.AnswerMessage(text => message = text);
+                    Ui.Get<ToolStripMenuItem>(form, "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem").PerformClick();
+                    Assert.Equal("無効なURLです。", message);
+                    Assert.Empty(Ui.Get<ListView>(form, "listViewList").Items);
+                }
+            });
+        }
+
+        [Fact]
+        public void HighQualityTakesItag37AndFallsBackTo22()
+        {
+            Ui.Run(() =>
+            {
+                SiteStandIn.Start();
+                Ui.FreshHome("[general]\nhomepage=0\n");
+                using (var form = Ui.Start())
+                {
+                    form.GetType().GetField("cntned", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, true);
+                    Assert.Equal("FullClip", Ui.Call(form, "getFLVRequest", "/watch?v=clip1080", 1));
+                    Ui.Get<ProgressBar>(form, "progressBar").Value = 0;
+                    Assert.Equal("WideClip", Ui.Call(form, "getFLVRequest", "/watch?v=clip720", 1));
+                    string[] videos = SiteStandIn.Log().Where(l => l.Contains("/videoplayback")).ToArray();
+                    Assert.Contains(videos, l => l.EndsWith("id=clip1080&itag=37"));
+                    Assert.DoesNotContain(videos, l => l.EndsWith("id=clip1080&itag=22"));
+                    Assert.Contains(videos, l => l.EndsWith("id=clip720&itag=22"));
+                }
+            });
+        }
+    }
+}
