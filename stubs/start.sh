@@ -13,12 +13,11 @@ if [ ! -d "$videos" ]; then
     -c:v libx264 -preset ultrafast -c:a aac -shortest "$videos/sample1.mp4"
   echo "サンプル動画" > "$videos/sample1.txt"
 fi
-rm -f "$top/stubs/SiteStub/bin/ca.pem"
 dotnet "$top/stubs/SiteStub/bin/Debug/net10.0/SiteStub.dll" --port "$port" --videos "$videos" \
   --ca "$top/stubs/SiteStub/bin" --nico-mail "${NICO_MAIL:-user@example.jp}" --nico-password "${NICO_PASSWORD:-password}" &
 site=$!
 trap 'kill $site 2>/dev/null' EXIT
-while [ ! -s "$top/stubs/SiteStub/bin/ca.pem" ] || ! (exec 3<>/dev/tcp/127.0.0.1/"$port") 2>/dev/null; do sleep 0.2; done
+until (exec 3<>/dev/tcp/127.0.0.1/"$port") 2>/dev/null; do sleep 0.2; done
 cert-sync --quiet --user "$top/stubs/SiteStub/bin/ca.pem"
 export http_proxy=http://127.0.0.1:$port
 cd "$top/src/bin/Debug/net48"

@@ -1,23 +1,50 @@
 // The pages and answers of each video site, as the program's download helpers read them,
 // built from the requested id and the video folder.
 using System.Net;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace SiteStub;
 
 public class Sites
 {
     private readonly VideoFolder videos;
+    private readonly string nicoMail;
+    private readonly string nicoPassword;
+    private readonly HashSet<string> nicoSessions = new();
 
     public Sites(VideoFolder videos, string nicoMail, string nicoPassword)
     {
         this.videos = videos;
+        this.nicoMail = nicoMail;
+        this.nicoPassword = nicoPassword;
     }
 
     public Response Handle(Request r)
     {
-        if (r.Host == "www.youtube.com" && r.PathOnly == "/watch") return YouTubeWatch(r.Query("v"));
-        if (r.Host.StartsWith("r") && r.Host.EndsWith(".googlevideo.com") && r.PathOnly == "/videoplayback") return YouTubeVideo(r.Query("id"), r.Query("itag"));
+        string path = r.PathOnly;
+        if (r.Host == "www.youtube.com" && path == "/watch") return YouTubeWatch(r.Query("v"));
+        if (r.Host.StartsWith("r") && r.Host.EndsWith(".googlevideo.com") && path == "/videoplayback") return YouTubeVideo(r.Query("id"), r.Query("itag"));
+        if (r.Host == "video.google.com" && path == "/videohosted") return GoogleVideoPage(r.Query("docid"));
+        if (r.Host == "vp.video.google.com" && path == "/videodownload") return FileOf(r.Query("docid"));
+        if (r.Host == "secure.nicovideo.jp" && path == "/secure/login.php" && r.Method == "POST") return NicoLogin(r);
+        if (r.Host.EndsWith(".nicovideo.jp") && !NicoSession(r)) return Response.NotFound();
+        if (r.Host == "www.nicovideo.jp" && path.StartsWith("/watch/")) return NicoWatch(path.Substring(7));
+        if (r.Host == "www.nicovideo.jp" && path == "/api/getflv") return NicoGetFlv(r.Query("v"));
+        if (r.Host == "smile.nicovideo.jp" && path == "/smile") return FileOf(r.Query("v"));
+        if (r.Host == "www.dailymotion.com" && path.StartsWith("/video/")) return DailymotionPage(path.Substring(7));
+        if (r.Host == "www.dailymotion.com" && path.StartsWith("/embed/video/")) return DailymotionEmbed(path.Substring(13));
+        if (r.Host == "www.dailymotion.com" && path.StartsWith("/cdn/H264-")) return DailymotionVideo(path);
+        if (r.Host == "www.ustream.tv" && path.StartsWith("/recorded/")) return UstreamPage(path.Substring(10).Split('/')[0]);
+        if (r.Host == "rgw.ustream.tv" && path == "/gateway.php" && r.Method == "POST") return UstreamGateway(r.Body);
+        if (r.Host == "tcdn.ustream.tv" && path.StartsWith("/video/")) return FileOf(System.IO.Path.GetFileNameWithoutExtension(path));
         return Response.NotFound();
+    }
+
+    Response FileOf(string id)
+    {
+        var v = videos.Find(id);
+        return v == null ? Response.NotFound() : Response.File(v.Path);
     }
 
     // ---- YouTube ----
@@ -54,5 +81,148 @@ public class Sites
         var v = videos.Find(id);
         if (v == null || !YouTubeItags(v).Contains(int.Parse(itag ?? "0"))) return Response.NotFound();
         return Response.File(v.Path);
+    }
+
+    // ---- Google Video ----
+
+    Response GoogleVideoPage(string docid)
+    {
+        var v = videos.Find(docid);
+        if (v == null) return Response.NotFound();
+        string link = WebUtility.UrlEncode("http://vp.video.google.com/videodownload?docid=" + docid);
+        return Response.Html("<html><head><title>" + WebUtility.HtmlEncode(v.Title) + "</title></head><body>\n" +
+            "<script>var VP_videoDurationMs=" + (int)(v.Seconds * 1000) + ";\n" +
+            "var flashvars = 'videoUrl\\x3d" + link + "\\x26thumbnailUrl\\x3dhttp%3A%2F%2Fvp.video.google.com%2Fthumbnail%3Fdocid%3D" + docid + "';</script>\n</body></html>\n");
+    }
+
+    // ---- niconico ----
+
+    Response NicoLogin(Request r)
+    {
+        var form = Encoding.ASCII.GetString(r.Body).Split('&').Select(p => p.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
+        bool ok = nicoMail != null && form.GetValueOrDefault("mail") == nicoMail && form.GetValueOrDefault("password") == nicoPassword;
+        var response = Response.Html("<html><body>" + (ok ? "logged in" : "login failed") + "</body></html>");
+        response.Headers.Add("x-niconico-authflag: " + (ok ? "1" : "0"));
+        if (ok)
+        {
+            string session = "user_session_" + Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
+            lock (nicoSessions) nicoSessions.Add(session);
+            response.Headers.Add("Set-Cookie: user_session=" + session + "; path=/; domain=.nicovideo.jp");
+        }
+        return response;
+    }
+
+    bool NicoSession(Request r)
+    {
+        string cookie = r.Headers.GetValueOrDefault("Cookie") ?? "";
+        lock (nicoSessions) return cookie.Split(';').Select(c => c.Trim()).Any(c => c.StartsWith("user_session=") && nicoSessions.Contains(c.Substring(13)));
+    }
+
+    Response NicoWatch(string id)
+    {
+        var v = videos.Find(id);
+        if (v == null) return Response.NotFound();
+        return Response.Html("<html><head><title>" + WebUtility.HtmlEncode(v.Title) + " - ニコニコ動画</title></head><body>\n" +
+            "<p class=\"videoHeaderTitle\"><span class=\"originalVideoTitle\">" + WebUtility.HtmlEncode(v.Title) + "</span></p>\n</body></html>\n");
+    }
+
+    /// <summary>Form-encoded fields; the code url-decodes the body once, then the url once more.</summary>
+    Response NicoGetFlv(string id)
+    {
+        var v = videos.Find(id);
+        if (v == null) return Response.NotFound();
+        string url = WebUtility.UrlEncode("http://smile.nicovideo.jp/smile?v=" + id);
+        var response = Response.Html("thread_id=1&l=" + (int)(v.Seconds * 1000) + "&url=" + WebUtility.UrlEncode(url) + "&done=true");
+        response.ContentType = "text/plain";
+        return response;
+    }
+
+    // ---- Dailymotion ----
+
+    static readonly (int Width, int Height)[] DailymotionSizes = { (1920, 1080), (1280, 720), (848, 480), (512, 384), (320, 240) };
+
+    Response DailymotionPage(string id)
+    {
+        var v = videos.Find(id);
+        if (v == null) return Response.NotFound();
+        return Response.Html("<html><head><title>" + WebUtility.HtmlEncode(v.Title) + " - デイリーモーション動画</title></head><body>\n" +
+            "<script>var DM_CurrentVideoXID='" + id + "';</script>\n</body></html>\n");
+    }
+
+    /// <summary>Each H264 link offered for the video's height, each in its own object.</summary>
+    Response DailymotionEmbed(string id)
+    {
+        var v = videos.Find(id);
+        if (v == null) return Response.NotFound();
+        var qualities = DailymotionSizes.Where(s => v.Height >= s.Height || s.Width == 320)
+            .Select(s => "\"" + s.Height + "\":[{\"type\":\"video\\/mp4\",\"url\":\"http:\\/\\/www.dailymotion.com\\/cdn\\/H264-" + s.Width + "x" + s.Height + "\\/video\\/" + id + ".mp4\"}]");
+        return Response.Html("<html><body><script>var config = {\"metadata\":{\"id\":\"" + id + "\",\"qualities\":{" + string.Join(",", qualities) + "}}};</script></body></html>\n");
+    }
+
+    Response DailymotionVideo(string path)
+    {
+        string id = System.IO.Path.GetFileNameWithoutExtension(path);
+        var v = videos.Find(id);
+        if (v == null || !DailymotionSizes.Any(s => path.StartsWith("/cdn/H264-" + s.Width + "x" + s.Height + "/") && (v.Height >= s.Height || s.Width == 320))) return Response.NotFound();
+        return Response.File(v.Path);
+    }
+
+    // ---- USTREAM ----
+
+    Response UstreamPage(string id)
+    {
+        var v = videos.Find(id);
+        if (v == null) return Response.NotFound();
+        return Response.Html("<html><head><meta property=\"og:title\" content=\"" + WebUtility.HtmlEncode(v.Title) + "\" /></head><body>\n" +
+            "<script>var flashvars = \"vid=" + id + "&autoplay=false\";</script>\n" +
+            "<img src=\"http://static-cdn1.ustream.tv/i/video/picture/0/1/" + id + "/" + id + "_1,120x90,r:1.jpg\" />\n</body></html>\n");
+    }
+
+    /// <summary>
+    /// The AMF0 gateway: reads the videoId string field out of the posted Viewer.getVideo call
+    /// and answers /1/onResult with an object whose flv field is the tcdn link of that video.
+    /// </summary>
+    Response UstreamGateway(byte[] body)
+    {
+        string id = AmfString(body, "videoId");
+        if (AmfString(body, "Viewer.getVideo", false) == null || videos.Find(id) == null) return Response.NotFound();
+        var amf = new List<byte> { 0, 0, 0, 0, 0, 1 };
+        AddUtf(amf, "/1/onResult");
+        AddUtf(amf, "null");
+        amf.AddRange(new byte[] { 0xff, 0xff, 0xff, 0xff, 0x03 });
+        AddUtf(amf, "flv");
+        amf.Add(0x02);
+        AddUtf(amf, "http://tcdn.ustream.tv/video/" + id + ".flv");
+        amf.AddRange(new byte[] { 0, 0, 0x09 });
+        return new Response { ContentType = "application/x-amf", Body = amf.ToArray() };
+    }
+
+    static void AddUtf(List<byte> amf, string s)
+    {
+        var bytes = Encoding.UTF8.GetBytes(s);
+        amf.Add((byte)(bytes.Length >> 8));
+        amf.Add((byte)bytes.Length);
+        amf.AddRange(bytes);
+    }
+
+    /// <summary>
+    /// The string after the length-prefixed name in an AMF0 body: with a value, the string that
+    /// follows the field name and its 0x02 marker; without, the name itself when it is there.
+    /// </summary>
+    static string AmfString(byte[] body, string name, bool value = true)
+    {
+        var key = new List<byte>();
+        AddUtf(key, name);
+        if (value) key.Add(0x02);
+        for (int i = 0; i + key.Count <= body.Length; i++)
+        {
+            if (!body.AsSpan(i, key.Count).SequenceEqual(key.ToArray())) continue;
+            if (!value) return name;
+            int at = i + key.Count;
+            if (at + 2 > body.Length) return null;
+            int length = (body[at] << 8) | body[at + 1];
+            return at + 2 + length <= body.Length ? Encoding.UTF8.GetString(body, at + 2, length) : null;
+        }
+        return null;
     }
 }

@@ -10,6 +10,16 @@ using System.Windows.Forms;
 
 namespace iTube.Tests
 {
+    /// <summary>Every test class runs in this collection, which stops the site stand-in at the end.</summary>
+    [Xunit.CollectionDefinition("program")]
+    public class ProgramCollection : Xunit.ICollectionFixture<ProgramCollection>, IDisposable
+    {
+        public void Dispose()
+        {
+            SiteStandIn.Stop();
+        }
+    }
+
     /// <summary>
     /// Starts the site stand-in once for the test run on a folder of videos made with ffmpeg,
     /// trusts its CA and points http_proxy at it, as the README's start command does.
@@ -36,10 +46,6 @@ namespace iTube.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             string caDir = Path.Combine(Path.GetTempPath(), "itube-test-ca");
-            if (File.Exists(Path.Combine(caDir, "ca.pem")))
-            {
-                File.Delete(Path.Combine(caDir, "ca.pem"));
-            }
             string dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SiteStub/bin/Debug/net10.0/SiteStub.dll"));
             site = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port " + port + " --videos \"" + Videos + "\" --ca \"" + caDir + "\" --nico-mail nico@example.jp --nico-password secret")
             {
@@ -48,13 +54,20 @@ namespace iTube.Tests
             });
             site.OutputDataReceived += (s, e) => { lock (log) { if (e.Data != null) log.Add(e.Data); } };
             site.BeginOutputReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => site.Kill();
             for (int i = 0; i < 200 && !Log().Any(l => l.Contains("listening")); i++)
             {
                 Thread.Sleep(100);
             }
             Run("cert-sync", "--quiet --user \"" + Path.Combine(caDir, "ca.pem") + "\"");
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+        }
+
+        public static void Stop()
+        {
+            if (site != null && !site.HasExited)
+            {
+                site.Kill();
+            }
         }
 
         /// <summary>The requests the stand-in has answered so far, as "METHOD host/path".</summary>

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace iTube.Tests
 {
+    [Collection("program")]
     public class StartAndSettingsTests
     {
         [Fact]

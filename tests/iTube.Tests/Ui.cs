@@ -125,6 +125,20 @@ namespace iTube.Tests
             });
         }
 
+        /// <summary>
+        /// Queues the URL with a 動画取得 or 音楽取得 menu item that asks for a file, saving to path
+        /// with that file type, and waits until the queue is empty again.
+        /// </summary>
+        public static void QueueToFile(FormMain form, string url, string menuItem, string dialog, string path, int filterIndex)
+        {
+            File.Delete(path);
+            Get<TextBox>(form, "txtURL").Text = url;
+            SaveAs(Get<SaveFileDialog>(form, dialog), path, filterIndex);
+            Get<ToolStripMenuItem>(form, menuItem).PerformClick();
+            var queue = Get<ListView>(form, "listViewList");
+            Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0), "the job did not finish");
+        }
+
         /// <summary>Closes the next message box and hands its text to the caller.</summary>
         public static void AnswerMessage(Action<string> read)
         {

@@ -5,18 +5,9 @@ using Xunit;
 
 namespace iTube.Tests
 {
+    [Collection("program")]
     public class YouTubeTests
     {
-        private static readonly string Out = Path.Combine(Path.GetTempPath(), "itube-test-out");
-
-        private static string Target(string name)
-        {
-            Directory.CreateDirectory(Out);
-            string path = Path.Combine(Out, name);
-            File.Delete(path);
-            return path;
-        }
-
         [Fact]
         public void AYouTubeVideoIsFetchedConvertedAndSavedToAFile()
         {
@@ -26,13 +17,8 @@ namespace iTube.Tests
                 Ui.FreshHome("[general]\nhomepage=0\n");
                 using (var form = Ui.Start())
                 {
-                    string target = Target("clip.mp4");
-                    Ui.Get<TextBox>(form, "txtURL").Text = "https://www.youtube.com/watch?v=clip240";
-                    Ui.SaveAs(Ui.Get<SaveFileDialog>(form, "saveFileDialog1"), target, 1);
-                    Ui.Get<ToolStripMenuItem>(form, "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem").PerformClick();
-
-                    var queue = Ui.Get<ListView>(form, "listViewList");
-                    Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0), "the job did not finish");
+                    string target = Path.Combine(Path.GetTempPath(), "itube-youtube.mp4");
+                    Ui.QueueToFile(form, "https://www.youtube.com/watch?v=clip240", "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1);
                     Assert.Equal("完了", Ui.Get<Label>(form, "lblStatus").Text);
                     Assert.Equal("320x240 5s", SiteStandIn.Probe(target));
                     var history = Ui.Get<ListView>(form, "listViewLog").Items.Cast<ListViewItem>().Last();

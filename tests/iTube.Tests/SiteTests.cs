@@ -1,0 +1,86 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace iTube.Tests
+{
+    [Collection("program")]
+    public class SiteTests
+    {
+        private static readonly string NicoAccount = "[general]\nn_id=" + FormMain.EncryptString("nico@example.jp", Ui.Key) +
+            "\nn_pw=" + FormMain.EncryptString("secret", Ui.Key) + "\n";
+
+        /// <summary>Queues the URL for a file through PC用, waits, and returns the frame size and length.</summary>
+        private static string Job(string settings, string url, string menuItem, out string title)
+        {
+            string result = null, lastTitle = null;
+            Ui.Run(() =>
+            {
+                SiteStandIn.Start();
+                Ui.FreshHome(settings);
+                using (var form = Ui.Start())
+                {
+                    string target = Path.Combine(Path.GetTempPath(), "itube-site.mp4");
+                    Ui.QueueToFile(form, url, menuItem, "saveFileDialog1", target, 1);
+                    Assert.Equal("完了", Ui.Get<Label>(form, "lblStatus").Text);
+                    result = SiteStandIn.Probe(target);
+                    lastTitle = Ui.Get<ListView>(form, "listViewLog").Items.Cast<ListViewItem>().Last().SubItems[1].Text;
+                }
+            }, 300);
+            title = lastTitle;
+            return result;
+        }
+
+        [Fact]
+        public void GoogleVideoGoesThroughTheVideohostedPage()
+        {
+            Assert.Equal("320x240 5s", Job("[general]\n", "http://video.google.com/videoplay?docid=clip240", "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem", out string title));
+            Assert.Equal("Sample Clip", title);
+        }
+
+        [Fact]
+        public void NiconicoLogsInThenFetchesWatchPageGetflvAndVideo()
+        {
+            Assert.Equal("480x320 5s", Job(NicoAccount, "http://www.nicovideo.jp/watch/clip240", "ToFileSizeiPhoneNomalQualitySizeStandardToolStripMenuItem", out string title));
+            Assert.Equal("Sample Clip", title);
+        }
+
+        [Fact]
+        public void DailymotionTakesTheLargestH264LinkOfTheEmbedPage()
+        {
+            Assert.Equal("320x180 5s", Job("[general]\n", "http://www.dailymotion.com/video/clip720", "ToFileSizeiPodNomalQualitySizeWideToolStripMenuItem", out string title));
+            Assert.StartsWith("Wide Clip", title);
+            Assert.Contains(SiteStandIn.Log(), l => l.EndsWith("/cdn/H264-1280x720/video/clip720.mp4"));
+            Assert.DoesNotContain(SiteStandIn.Log(), l => l.Contains("/cdn/H264-848x480/video/clip720"));
+        }
+
+        [Fact]
+        public void UstreamAsksTheAmfGatewayForTheTcdnLink()
+        {
+            Assert.Equal("1024x576 5s", Job("[general]\n", "http://www.ustream.tv/recorded/clip240", "ToFileSizeiPadNomalQualitySizeWideToolStripMenuItem", out string title));
+            Assert.Contains("Sample Clip", title);
+            Assert.Contains(SiteStandIn.Log(), l => l == "POST rgw.ustream.tv/gateway.php");
+        }
+
+        [Fact]
+        public void NiconicoWithAWrongPasswordSaysSoAndFetchesNothing()
+        {
+            Ui.Run(() =>
+            {
+                SiteStandIn.Start();
+                Ui.FreshHome(NicoAccount);
+                using (var form = Ui.Start())
+                {
+                    FormMain.n_pw = "wrong";
+                    string message = null;
+                    Ui.AnswerMessage(text => message = text);
+                    int requests = SiteStandIn.Log().Length;
+                    Assert.Equal("error", Ui.Call(form, "getSFLVRequest", "http://www.nicovideo.jp/watch/clip240"));
+                    Assert.StartsWith("ログインできませんでした", message);
+                    Assert.Equal(new[] { "POST secure.nicovideo.jp/secure/login.php" }, SiteStandIn.Log().Skip(requests).ToArray());
+                }
+            });
+        }
+    }
+}
