@@ -68,7 +68,7 @@ namespace iTube
             {
                 DocPath += System.IO.Path.DirectorySeparatorChar;
             }
-            DocPath += "Movie_DL4\\";
+            DocPath += "Movie_DL4" + System.IO.Path.DirectorySeparatorChar;
 
             //DLした動画の格納先
             if (!(DestinationPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())))

@@ -46,7 +46,7 @@ namespace iTube.Tests
                 catch (Exception e) { failure = e; }
                 finally { done.Set(); }
             });
-            Assert.True(done.Wait(seconds * 1000), "the UI thread did not finish");
+            Assert.True(done.Wait(seconds * 1000), "the UI thread did not finish; last requests: " + string.Join(" | ", SiteStandIn.Log().Reverse().Take(4)));
             if (failure != null)
             {
                 throw new Exception("on the UI thread", failure);
@@ -132,11 +132,34 @@ namespace iTube.Tests
         public static void QueueToFile(FormMain form, string url, string menuItem, string dialog, string path, int filterIndex)
         {
             File.Delete(path);
-            Get<TextBox>(form, "txtURL").Text = url;
             SaveAs(Get<SaveFileDialog>(form, dialog), path, filterIndex);
-            Get<ToolStripMenuItem>(form, menuItem).PerformClick();
+            Queue(form, url, menuItem);
+        }
+
+        /// <summary>
+        /// Queues the URL with a menu item and waits until the worker has emptied the queue and
+        /// written the history row, its last step.
+        /// </summary>
+        public static void Queue(FormMain form, string url, string menuItem)
+        {
             var queue = Get<ListView>(form, "listViewList");
-            Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0), "the job did not finish");
+            var history = Get<ListView>(form, "listViewLog");
+            int rows = history.Items.Count;
+            Get<TextBox>(form, "txtURL").Text = url;
+            Get<ToolStripMenuItem>(form, menuItem).PerformClick();
+            Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0 && history.Items.Count > rows), "the job did not finish");
+            Settle();
+        }
+
+        /// <summary>Lets the worker thread finish its last statements before the form goes.</summary>
+        public static void Settle()
+        {
+            var end = DateTime.Now.AddMilliseconds(500);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
 
         /// <summary>Closes the next message box and hands its text to the caller.</summary>
