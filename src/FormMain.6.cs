@@ -596,6 +596,12 @@ namespace iTube
             listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[1].Text = VideoLength;
             listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[2].Text = Status;
             listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[3].Text = Hlsflg;
+            for (int k = 4; k < listViewList.Items[selectIndex].SubItems.Count; k++)
+            {
+                string Job = listViewList.Items[selectIndex].SubItems[k].Text;
+                listViewList.Items[selectIndex].SubItems[k].Text = listViewList.Items[selectIndex - 1].SubItems[k].Text;
+                listViewList.Items[selectIndex - 1].SubItems[k].Text = Job;
+            }
             listViewList.Items[(selectIndex - 1)].Selected = true;
 
             listViewList.EndUpdate();
@@ -642,6 +648,12 @@ namespace iTube
             listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[1].Text = VideoLength;
             listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[2].Text = Status;
             listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[3].Text = Hlsflg;
+            for (int k = 4; k < listViewList.Items[selectIndex].SubItems.Count; k++)
+            {
+                string Job = listViewList.Items[selectIndex].SubItems[k].Text;
+                listViewList.Items[selectIndex].SubItems[k].Text = listViewList.Items[selectIndex + 1].SubItems[k].Text;
+                listViewList.Items[selectIndex + 1].SubItems[k].Text = Job;
+            }
             listViewList.Items[(selectIndex + 1)].Selected = true;
 
             listViewList.EndUpdate();

@@ -138,7 +138,10 @@ namespace iTube.Tests
 
         /// <summary>
         /// Queues the URL with a menu item and waits until the worker has emptied the queue and
-        /// written the history row, its last step.
+        /// written the history row, its last step. The form is hidden meanwhile: the program's
+        /// worker thread sets the progress bar and labels directly, and under Mono an invalidation
+        /// from that thread racing a paint on this one can corrupt memory; hidden controls are
+        /// not invalidated.
         /// </summary>
         public static void Queue(FormMain form, string url, string menuItem)
         {
@@ -146,9 +149,11 @@ namespace iTube.Tests
             var history = Get<ListView>(form, "listViewLog");
             int rows = history.Items.Count;
             Get<TextBox>(form, "txtURL").Text = url;
+            form.Hide();
             Get<ToolStripMenuItem>(form, menuItem).PerformClick();
             Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0 && history.Items.Count > rows), "the job did not finish");
             Settle();
+            form.Show();
         }
 
         /// <summary>Lets the worker thread finish its last statements before the form goes.</summary>

@@ -56,16 +56,15 @@ namespace iTube.Tests
                 Ui.FreshHome("[general]\nhomepage=0\n");
                 using (var form = Ui.Start())
                 {
-                    form.GetType().GetField("cntned", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, true);
-                    Assert.Equal("FullClip", Ui.Call(form, "getFLVRequest", "/watch?v=clip1080", 1));
-                    Ui.Get<ProgressBar>(form, "progressBar").Value = 0;
-                    Assert.Equal("WideClip", Ui.Call(form, "getFLVRequest", "/watch?v=clip720", 1));
+                    string target = Path.Combine(Path.GetTempPath(), "itube-high.mp4");
+                    Ui.QueueToFile(form, "https://www.youtube.com/watch?v=clip1080", "ToFileSizeiPodHighQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1);
+                    Ui.QueueToFile(form, "https://www.youtube.com/watch?v=clip720", "ToFileSizeiPodHighQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1);
                     string[] videos = SiteStandIn.Log().Where(l => l.Contains("/videoplayback")).ToArray();
                     Assert.Contains(videos, l => l.EndsWith("id=clip1080&itag=37"));
                     Assert.DoesNotContain(videos, l => l.EndsWith("id=clip1080&itag=22"));
                     Assert.Contains(videos, l => l.EndsWith("id=clip720&itag=22"));
                 }
-            });
+            }, 300);
         }
     }
 }
