@@ -172,7 +172,7 @@ namespace iTube.Tests
                     Ui.Call(form, "BtnCancel_Click", null, System.EventArgs.Empty);
 
                     Assert.True(SiteStandIn.WaitFor(() => history.Items.Count == 1 && queue.Items.Count == 0));
-                    Ui.Settle();
+                    Ui.Pump(500);
                     Assert.Contains("中止しました", shown);
                     Assert.False(File.Exists(first));
                     Assert.Equal("320x240 5s", SiteStandIn.Probe(second));

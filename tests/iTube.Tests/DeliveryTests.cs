@@ -160,7 +160,7 @@ namespace iTube.Tests
                 Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem5").PerformClick();
                 var status = Ui.Get<Label>(form, "lblStatus");
                 Assert.True(SiteStandIn.WaitFor(() => status.Text == "転送先の機器が見つかりません"), status.Text);
-                Ui.Settle();
+                Ui.Pump(500);
             });
         }
     }

@@ -76,9 +76,14 @@ namespace iTube.Tests
             return form;
         }
 
-        public static void Pump()
+        /// <summary>
+        /// Processes this thread's messages for a while; after a job, long enough for the worker
+        /// thread to finish its last statements before the form goes.
+        /// </summary>
+        public static void Pump(int milliseconds = 100)
         {
-            for (int i = 0; i < 5; i++)
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
@@ -152,19 +157,8 @@ namespace iTube.Tests
             form.Hide();
             Get<ToolStripMenuItem>(form, menuItem).PerformClick();
             Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0 && history.Items.Count > rows), "the job did not finish");
-            Settle();
+            Pump(500);
             form.Show();
-        }
-
-        /// <summary>Lets the worker thread finish its last statements before the form goes.</summary>
-        public static void Settle()
-        {
-            var end = DateTime.Now.AddMilliseconds(500);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>Closes the next message box and hands its text to the caller.</summary>
