@@ -73,14 +73,16 @@ namespace iTube.Tests
                 using (var form = Ui.Start())
                 {
                     FormMain.n_pw = "wrong";
-                    string message = null;
+                    string message = null, target = Path.Combine(Path.GetTempPath(), "itube-site.mp4");
                     Ui.AnswerMessage(text => message = text);
                     int requests = SiteStandIn.Log().Length;
-                    Assert.Equal("error", Ui.Call(form, "getSFLVRequest", "http://www.nicovideo.jp/watch/clip240"));
+                    Ui.QueueToFile(form, "http://www.nicovideo.jp/watch/clip240", "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1, () => message != null);
                     Assert.StartsWith("ログインできませんでした", message);
+                    Assert.Equal("中止しました", Ui.Get<Label>(form, "lblStatus").Text);
                     Assert.Equal(new[] { "POST secure.nicovideo.jp/secure/login.php" }, SiteStandIn.Log().Skip(requests).ToArray());
+                    Assert.False(File.Exists(target));
                 }
-            });
+            }, 180);
         }
     }
 }

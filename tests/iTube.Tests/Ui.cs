@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,6 +21,7 @@ namespace iTube.Tests
     {
         public const string Key = "ENCRYPTION_KEY_PLACEHOLDER";
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        private static readonly List<System.Windows.Forms.Timer> answers = new List<System.Windows.Forms.Timer>();
 
         static Ui()
         {
@@ -44,7 +46,13 @@ namespace iTube.Tests
             {
                 try { action(); }
                 catch (Exception e) { failure = e; }
-                finally { done.Set(); }
+                finally
+                {
+                    // A dialog that never opened leaves its answer waiting; it must not take the next test's.
+                    answers.ForEach(timer => timer.Dispose());
+                    answers.Clear();
+                    done.Set();
+                }
             });
             Assert.True(done.Wait(seconds * 1000), "the UI thread did not finish; last requests: " + string.Join(" | ", SiteStandIn.Log().Reverse().Take(4)));
             if (failure != null)
@@ -107,9 +115,10 @@ namespace iTube.Tests
         public static void Answer(string typeName, Action<Form> answer)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            answers.Add(timer);
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible && f.IsHandleCreated);
                 if (form != null)
                 {
                     timer.Stop();
@@ -134,21 +143,21 @@ namespace iTube.Tests
         /// Queues the URL with a 動画取得 or 音楽取得 menu item that asks for a file, saving to path
         /// with that file type, and waits until the queue is empty again.
         /// </summary>
-        public static void QueueToFile(FormMain form, string url, string menuItem, string dialog, string path, int filterIndex)
+        public static void QueueToFile(FormMain form, string url, string menuItem, string dialog, string path, int filterIndex, Func<bool> finished = null)
         {
             File.Delete(path);
             SaveAs(Get<SaveFileDialog>(form, dialog), path, filterIndex);
-            Queue(form, url, menuItem);
+            Queue(form, url, menuItem, finished);
         }
 
         /// <summary>
         /// Queues the URL with a menu item and waits until the worker has emptied the queue and
-        /// written the history row, its last step. The form is hidden meanwhile: the program's
+        /// written the history row, its last step (or until finished holds). The form is hidden meanwhile: the program's
         /// worker thread sets the progress bar and labels directly, and under Mono an invalidation
         /// from that thread racing a paint on this one can corrupt memory; hidden controls are
         /// not invalidated.
         /// </summary>
-        public static void Queue(FormMain form, string url, string menuItem)
+        public static void Queue(FormMain form, string url, string menuItem, Func<bool> finished = null)
         {
             var queue = Get<ListView>(form, "listViewList");
             var history = Get<ListView>(form, "listViewLog");
@@ -156,18 +165,22 @@ namespace iTube.Tests
             Get<TextBox>(form, "txtURL").Text = url;
             form.Hide();
             Get<ToolStripMenuItem>(form, menuItem).PerformClick();
-            Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0 && history.Items.Count > rows), "the job did not finish");
+            Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0 && (finished ?? (() => history.Items.Count > rows))()), "the job did not finish" + string.Concat(Application.OpenForms.Cast<Form>()
+                .Where(f => f.GetType().Name == "MessageBoxForm").Select(f => "; message: " + Field(f, "msgbox_text"))));
             Pump(500);
             form.Show();
         }
 
-        /// <summary>Closes the next message box and hands its text to the caller.</summary>
+        /// <summary>
+        /// Closes the next message box, on the thread that shows it (this one or the worker), and
+        /// hands its text to the caller.
+        /// </summary>
         public static void AnswerMessage(Action<string> read)
         {
             Answer("MessageBoxForm", form =>
             {
                 read((string)Field(form, "msgbox_text"));
-                form.Close();
+                form.BeginInvoke((Action)form.Close);
             });
         }
 
