@@ -331,6 +331,7 @@ namespace iTube
                     break;
                 }
                 output.Write(bytes, 0, length);
+                letMessagesThrough();
             }
             output.Close();
             sr.Close();
@@ -456,6 +457,7 @@ namespace iTube
                     break;
                 }
                 output.Write(bytes, 0, length);
+                letMessagesThrough();
             }
 
             output.Close();
@@ -785,6 +787,7 @@ namespace iTube
                         break;
                     }
                     output.Write(bytes, 0, length);
+                    letMessagesThrough();
                 }
 
 
@@ -985,6 +988,7 @@ namespace iTube
                         break;
                     }
                     output.Write(bytes, 0, length);
+                    letMessagesThrough();
                 }
 
 

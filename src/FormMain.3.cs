@@ -140,6 +140,7 @@ namespace iTube
 					progressBar.Value += rbyte;
 					if(rbyte<=0) break;
 					ws.Write(buffer,0,rbyte);
+					letMessagesThrough();
 				}
 				ws.Close();
 				rs.Close();
@@ -619,6 +620,21 @@ namespace iTube
 			webBrowserJS.DocumentText = js;
 		}
 
+		/// <summary>
+		/// Lets the window's messages through (painting, キャンセル) from a job's read loop, at most
+		/// every 50 ms so that painting does not slow the reading.
+		/// </summary>
+		private void letMessagesThrough() {
+			if (Environment.TickCount - messagesLetThrough >= 50) {
+				messagesLetThrough = Environment.TickCount;
+				Application.DoEvents();
+				// Closing the window here ends the program, as on Windows, where the job's thread
+				// ends with the process; the loop that would have ended it has lost its quit message.
+				if (IsDisposed) Environment.Exit(0);
+			}
+		}
+		private int messagesLetThrough;
+
 		private void setGUI(bool enabled) {
 			btnGetMovie.Enabled = enabled;
 			txtURL.Enabled = enabled;
@@ -666,6 +682,7 @@ namespace iTube
 						prog = progressBar.Value * 100 / progressBar.Maximum;
 					}
 					lblStatus.Text = prog.ToString() + " % 完了";
+					letMessagesThrough();
 				}
 			} catch (Exception) {
 			}

@@ -24,6 +24,9 @@ namespace iTube
         /// </summary>
         private void doConvert()
         {
+            // Started through doConvertDelegate.BeginInvoke on a pool thread, the job moves to the
+            // window's thread, which alone may touch the controls; its read loops let messages through.
+            if (InvokeRequired) { BeginInvoke(new doConvertDelegate(doConvert)); return; }
 
             //変換が完了したら再度変換を開始する（１つだけの場合は、処理を終了する）
             string strRequest;

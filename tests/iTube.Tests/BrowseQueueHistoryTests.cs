@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -140,7 +141,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void CancelStopsTheRunningJobAndTheNextOneRuns()
+        public void CancelStopsTheDownloadAndTheNextJobRuns()
         {
             Ui.Run(() =>
             {
@@ -148,34 +149,44 @@ namespace iTube.Tests
                 Ui.FreshHome("[general]\n");
                 using (var form = Ui.Start())
                 {
-                    string first = Path.Combine(Path.GetTempPath(), "itube-cancelled.mp4");
-                    string second = Path.Combine(Path.GetTempPath(), "itube-next.mp4");
-                    File.Delete(first);
-                    File.Delete(second);
+                    string[] targets = { "itube-cancelled.mp4", "itube-next.mp4" };
                     var url = Ui.Get<TextBox>(form, "txtURL");
                     var status = Ui.Get<Label>(form, "lblStatus");
                     var history = Ui.Get<ListView>(form, "listViewLog");
                     var queue = Ui.Get<ListView>(form, "listViewList");
-                    var dialog = Ui.Get<SaveFileDialog>(form, "saveFileDialog1");
 
-                    var shown = new System.Collections.Concurrent.ConcurrentQueue<string>();
-                    status.TextChanged += (s, e) => shown.Enqueue(status.Text);
-                    form.Hide();
-                    url.Text = "https://www.youtube.com/watch?v=clip240";
-                    Ui.SaveAs(dialog, first, 1);
-                    Click(form, "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem");
-                    url.Text = "https://www.youtube.com/watch?v=clip720";
-                    Ui.SaveAs(dialog, second, 1);
-                    Click(form, "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem");
-                    Assert.Equal(2, queue.Items.Count);
-                    Assert.True(SiteStandIn.WaitFor(() => status.Text == "動画のリンクを取得中..."));
-                    Ui.Call(form, "BtnCancel_Click", null, System.EventArgs.Empty);
+                    void Add(string clip)
+                    {
+                        string target = Path.Combine(Path.GetTempPath(), targets[queue.Items.Count]);
+                        File.Delete(target);
+                        url.Text = "https://www.youtube.com/watch?v=" + clip;
+                        Ui.SaveAs(Ui.Get<SaveFileDialog>(form, "saveFileDialog1"), target, 1);
+                        Click(form, "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem");
+                    }
+
+                    // As a user's clicks arrive through the message queue: while the first video
+                    // downloads, one more job is added and キャンセル is clicked.
+                    var shown = new List<string>();
+                    int cancels = 0;
+                    status.TextChanged += (s, e) =>
+                    {
+                        shown.Add(status.Text);
+                        if (cancels == 0 && status.Text == "ダウンロード中...")
+                        {
+                            cancels++;
+                            form.BeginInvoke((System.Action)(() =>
+                            {
+                                Add("clip720");
+                                Click(form, "BtnCancel");
+                            }));
+                        }
+                    };
+                    Add("clip240");
 
                     Assert.True(SiteStandIn.WaitFor(() => history.Items.Count == 1 && queue.Items.Count == 0));
-                    Ui.Pump(500);
-                    Assert.Contains("中止しました", shown);
-                    Assert.False(File.Exists(first));
-                    Assert.Equal("320x240 5s", SiteStandIn.Probe(second));
+                    Assert.Equal(1, shown.Count(t => t == "中止しました"));
+                    Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), targets[0])));
+                    Assert.Equal("320x240 5s", SiteStandIn.Probe(Path.Combine(Path.GetTempPath(), targets[1])));
                     Assert.Equal("WideClip", history.Items[0].SubItems[1].Text);
                 }
             }, 300);

@@ -156,11 +156,9 @@ namespace iTube.Tests
 
                 Environment.SetEnvironmentVariable("MTP_DEVICE", mtp + "-unplugged");
                 Ui.Get<TextBox>(form, "txtURL").Text = Clip;
-                form.Hide();
                 Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem5").PerformClick();
                 var status = Ui.Get<Label>(form, "lblStatus");
                 Assert.True(SiteStandIn.WaitFor(() => status.Text == "転送先の機器が見つかりません"), status.Text);
-                Ui.Pump(500);
             });
         }
     }

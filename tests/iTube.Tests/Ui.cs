@@ -84,13 +84,10 @@ namespace iTube.Tests
             return form;
         }
 
-        /// <summary>
-        /// Processes this thread's messages for a while; after a job, long enough for the worker
-        /// thread to finish its last statements before the form goes.
-        /// </summary>
-        public static void Pump(int milliseconds = 100)
+        /// <summary>Processes this thread's messages for a while.</summary>
+        public static void Pump()
         {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            var end = DateTime.Now.AddMilliseconds(100);
             while (DateTime.Now < end)
             {
                 Application.DoEvents();
@@ -151,11 +148,8 @@ namespace iTube.Tests
         }
 
         /// <summary>
-        /// Queues the URL with a menu item and waits until the worker has emptied the queue and
-        /// written the history row, its last step (or until finished holds). The form is hidden meanwhile: the program's
-        /// worker thread sets the progress bar and labels directly, and under Mono an invalidation
-        /// from that thread racing a paint on this one can corrupt memory; hidden controls are
-        /// not invalidated.
+        /// Queues the URL with a menu item and waits until the job has emptied the queue and
+        /// written the history row, its last step (or until finished holds).
         /// </summary>
         public static void Queue(FormMain form, string url, string menuItem, Func<bool> finished = null)
         {
@@ -163,12 +157,9 @@ namespace iTube.Tests
             var history = Get<ListView>(form, "listViewLog");
             int rows = history.Items.Count;
             Get<TextBox>(form, "txtURL").Text = url;
-            form.Hide();
             Get<ToolStripMenuItem>(form, menuItem).PerformClick();
             Assert.True(SiteStandIn.WaitFor(() => queue.Items.Count == 0 && (finished ?? (() => history.Items.Count > rows))()), "the job did not finish" + string.Concat(Application.OpenForms.Cast<Form>()
                 .Where(f => f.GetType().Name == "MessageBoxForm").Select(f => "; message: " + Field(f, "msgbox_text"))));
-            Pump(500);
-            form.Show();
         }
 
         /// <summary>
