@@ -398,9 +398,7 @@ namespace iTube
                         + " -ar 44100 -f mp3 \"" + this.FLVPath + ".mp3" + "\"";
                         break;
 
-                    // Types 4, 5 and 8 set no arguments, so the previous job's arguments stay in
-                    // the process object. Only types 4 and 5 are then kept from starting the
-                    // encoder.
+                    // Types 4, 5 and 8 set no arguments and are kept from starting the encoder.
                     case 4:
                         break;
 
@@ -424,7 +422,7 @@ namespace iTube
                 }
 
                 //変換を開始
-                if (int.Parse(listViewList.Items[0].SubItems[3].Text) != 4 & int.Parse(listViewList.Items[0].SubItems[3].Text) != 5)
+                if (int.Parse(listViewList.Items[0].SubItems[3].Text) != 4 & int.Parse(listViewList.Items[0].SubItems[3].Text) != 5 & int.Parse(listViewList.Items[0].SubItems[3].Text) != 8)
                 {
                     this.process.Start();
                     // readStdOut is relied on to block until the encoder is done, since the
@@ -432,11 +430,11 @@ namespace iTube
                     readStdOut();
                     if (cntned == false)
                     {
-                        // Kill is called only when HasExited is true.
-                        if (this.process != null && this.process.HasExited == true)
+                        if (this.process != null && this.process.HasExited == false)
                         {
                             this.process.Kill();
                         }
+                        foreach (string ext in new[] { ".mp4", ".mpg", ".mov", ".mp3" }) File.Delete(FLVPath + ext);
 
                         progressBar.Value = 0;
                         setGUI(true);
@@ -687,6 +685,10 @@ namespace iTube
                     lblStatus.Text = this.m_ResourceManager.GetString("Done");
                     this.Focus();
                     break;
+
+                case 8: //Android（変換なし）: the download goes the way of type 6's converted file
+                    File.Move(FLVPath, FLVPath + ".mp4");
+                    goto case 6;
 
                 case 6: //ipad
                     // MtpCheck starts at 1. If a drive-letter folder exists the external

@@ -141,7 +141,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void CancelStopsTheDownloadAndTheNextJobRuns()
+        public void CancelStopsTheDownloadOrTheEncoderAndTheNextJobRuns()
         {
             Ui.Run(() =>
             {
@@ -149,7 +149,7 @@ namespace iTube.Tests
                 Ui.FreshHome("[general]\n");
                 using (var form = Ui.Start())
                 {
-                    string[] targets = { "itube-cancelled.mp4", "itube-next.mp4" };
+                    string[] targets = { "itube-cancelled.mp4", "itube-unconverted.mp4", "itube-next.mp4" };
                     var url = Ui.Get<TextBox>(form, "txtURL");
                     var status = Ui.Get<Label>(form, "lblStatus");
                     var history = Ui.Get<ListView>(form, "listViewLog");
@@ -165,18 +165,24 @@ namespace iTube.Tests
                     }
 
                     // As a user's clicks arrive through the message queue: while the first video
-                    // downloads, one more job is added and キャンセル is clicked.
+                    // downloads, two more jobs are added and キャンセル is clicked; it is clicked
+                    // again once the encoder reports on the second.
                     var shown = new List<string>();
                     int cancels = 0;
+                    string converting = null;
                     status.TextChanged += (s, e) =>
                     {
                         shown.Add(status.Text);
-                        if (cancels == 0 && status.Text == "ダウンロード中...")
+                        if (cancels == 0 && status.Text == "ダウンロード中..." || cancels == 1 && status.Text.EndsWith("% 完了"))
                         {
-                            cancels++;
+                            converting = Ui.Get<string>(form, "FLVPath");
                             form.BeginInvoke((System.Action)(() =>
                             {
-                                Add("clip720");
+                                if (cancels++ == 0)
+                                {
+                                    Add("clip1080");
+                                    Add("clip720");
+                                }
                                 Click(form, "BtnCancel");
                             }));
                         }
@@ -184,9 +190,11 @@ namespace iTube.Tests
                     Add("clip240");
 
                     Assert.True(SiteStandIn.WaitFor(() => history.Items.Count == 1 && queue.Items.Count == 0));
-                    Assert.Equal(1, shown.Count(t => t == "中止しました"));
+                    Assert.Equal(2, shown.Count(t => t == "中止しました"));
                     Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), targets[0])));
-                    Assert.Equal("320x240 5s", SiteStandIn.Probe(Path.Combine(Path.GetTempPath(), targets[1])));
+                    Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), targets[1])));
+                    Assert.False(File.Exists(converting + ".mp4"));
+                    Assert.Equal("320x240 5s", SiteStandIn.Probe(Path.Combine(Path.GetTempPath(), targets[2])));
                     Assert.Equal("WideClip", history.Items[0].SubItems[1].Text);
                 }
             }, 300);

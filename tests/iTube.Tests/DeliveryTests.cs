@@ -131,7 +131,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void AndroidUsesItsFolderThenMtpAndSaysWhenThereIsNoDevice()
+        public void AndroidUsesItsFolderConvertedOrNotThenMtpAndSaysWhenThereIsNoDevice()
         {
             string mtp = Path.Combine(Path.GetTempPath(), "itube-mtp-device");
             if (Directory.Exists(mtp))
@@ -142,6 +142,8 @@ namespace iTube.Tests
             {
                 Ui.Queue(form, Clip, "toolStripMenuItem5");
                 Assert.Equal("480x320 5s", SiteStandIn.Probe("/Video/SampleClip.mp4"));
+                Ui.Queue(form, Clip, "toolStripMenuItem7");
+                Assert.Equal(File.ReadAllBytes(Path.Combine(SiteStandIn.Videos, "clip240.mp4")), File.ReadAllBytes("/Video/SampleClip_.mp4"));
                 Ui.Queue(form, Clip, "toolStripMenuItem19");
                 Assert.Equal("mp3", Format("/media/audio/SampleClip.mp3"));
 
