@@ -1,10 +1,12 @@
 // Stand-in for Internet Explorer's ActiveX browser control (a renderer, not rebuilt here).
-// It fetches no page: it keeps a history of URLs, raises the events the program listens to
-// in the order the real control does, and paints the current URL.
+// It keeps a history of URLs, raises the events the program listens to in the order the real
+// control does, and paints the current URL. It fetches no page, except that a navigation with
+// post data is sent to its site, and ends where the site redirects it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Net;
 using System.Windows.Forms;
 using mshtml;
 using SHDocVw;
@@ -191,9 +193,44 @@ namespace AxSHDocVw
                 return;
             }
             history.RemoveRange(current + 1, history.Count - current - 1);
-            history.Add(URL.ToString());
+            history.Add(PostData is byte[] ? Post(URL.ToString(), (byte[])PostData, Headers as string) : URL.ToString());
             current = history.Count - 1;
             Arrive();
+        }
+
+        /// <summary>
+        /// Posts the data to the URL (through http_proxy, as every request of the program goes) and
+        /// returns where the navigation ends: the Location of a redirect, else the URL itself.
+        /// </summary>
+        private static string Post(string url, byte[] data, string headers)
+        {
+            try
+            {
+                var request = (HttpWebRequest)WebRequest.Create(url);
+                request.Method = "POST";
+                request.AllowAutoRedirect = false;
+                foreach (string header in (headers ?? "").Split('\r', '\n'))
+                {
+                    if (header.StartsWith("Content-Type:", StringComparison.OrdinalIgnoreCase))
+                    {
+                        request.ContentType = header.Substring(13).Trim();
+                    }
+                }
+                using (var body = request.GetRequestStream())
+                {
+                    body.Write(data, 0, data.Length);
+                }
+                using (var response = (HttpWebResponse)request.GetResponse())
+                {
+                    string location = response.Headers["Location"];
+                    int status = (int)response.StatusCode;
+                    return status >= 300 && status < 400 && location != null ? new Uri(new Uri(url), location).ToString() : url;
+                }
+            }
+            catch (WebException)
+            {
+                return url;
+            }
         }
 
         public void GoBack()

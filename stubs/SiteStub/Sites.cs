@@ -108,6 +108,12 @@ public class Sites
             string session = "user_session_" + Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
             lock (nicoSessions) nicoSessions.Add(session);
             response.Headers.Add("Set-Cookie: user_session=" + session + "; path=/; domain=.nicovideo.jp");
+            // The browser's login post names the page to go on to; the download helper's does not.
+            if (form.ContainsKey("next_url"))
+            {
+                response.Status = 302;
+                response.Headers.Add("Location: " + WebUtility.UrlDecode(form["next_url"]));
+            }
         }
         return response;
     }

@@ -77,17 +77,20 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void WithANiconicoIdANiconicoPageBecomesTheLoginPost()
+        public void WithANiconicoIdANiconicoPageGoesThroughTheLoginPostToThePage()
         {
             Ui.Run(() =>
             {
-                Ui.FreshHome("[general]\nhomepage=4\nn_id=" + FormMain.EncryptString("nico@example.jp", Ui.Key) + "\n");
+                SiteStandIn.Start();
+                Ui.FreshHome("[general]\nhomepage=4\nn_id=" + FormMain.EncryptString("nico@example.jp", Ui.Key) + "\nn_pw=" + FormMain.EncryptString("secret", Ui.Key) + "\n");
                 using (var form = Ui.Start())
                 {
                     var browser = Ui.Get<AxWebBrowser>(form, "axWebBrowser1");
-                    Ui.Get<TextBox>(form, "txtURL").Text = "http://www.nicovideo.jp/watch/clip240";
+                    var url = Ui.Get<TextBox>(form, "txtURL");
+                    url.Text = "http://www.nicovideo.jp/watch/clip240";
                     Click(form, "BtnNavigate");
-                    Assert.Equal("https://secure.nicovideo.jp/secure/login.php", browser.LocationURL);
+                    Assert.Equal("http://www.nicovideo.jp/watch/clip240", browser.LocationURL);
+                    Assert.Equal("http://www.nicovideo.jp/watch/clip240", url.Text);
                     Click(form, "BtnPrev");
                     Assert.Equal("http://www.ustream.tv/", browser.LocationURL);
                 }
