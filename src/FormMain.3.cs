@@ -628,8 +628,8 @@ namespace iTube
 			if (Environment.TickCount - messagesLetThrough >= 50) {
 				messagesLetThrough = Environment.TickCount;
 				Application.DoEvents();
-				// Closing the window here ends the program, as on Windows, where the job's thread
-				// ends with the process; the loop that would have ended it has lost its quit message.
+				// A window closed here ends the program, as on Windows, where the job's thread ends
+				// with the process: DoEvents has taken the quit message that would end Application.Run.
 				if (IsDisposed) Environment.Exit(0);
 			}
 		}
