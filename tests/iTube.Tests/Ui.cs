@@ -163,8 +163,8 @@ namespace iTube.Tests
         }
 
         /// <summary>
-        /// Closes the next message box, on the thread that shows it (this one or the worker), and
-        /// hands its text to the caller.
+        /// Closes the next message box, through its message queue, and hands its text to the
+        /// caller.
         /// </summary>
         public static void AnswerMessage(Action<string> read)
         {
