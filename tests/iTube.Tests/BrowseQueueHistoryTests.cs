@@ -152,7 +152,7 @@ namespace iTube.Tests
                 Ui.FreshHome("[general]\n");
                 using (var form = Ui.Start())
                 {
-                    string[] targets = { "itube-cancelled.mp4", "itube-unconverted.mp4", "itube-next.mp4" };
+                    string[] targets = new[] { "itube-cancelled.mp4", "itube-unconverted.mp4", "itube-next.mp4" }.Select(f => Path.Combine(Path.GetTempPath(), f)).ToArray();
                     var url = Ui.Get<TextBox>(form, "txtURL");
                     var status = Ui.Get<Label>(form, "lblStatus");
                     var history = Ui.Get<ListView>(form, "listViewLog");
@@ -160,10 +160,9 @@ namespace iTube.Tests
 
                     void Add(string clip)
                     {
-                        string target = Path.Combine(Path.GetTempPath(), targets[queue.Items.Count]);
-                        File.Delete(target);
+                        File.Delete(targets[queue.Items.Count]);
                         url.Text = "https://www.youtube.com/watch?v=" + clip;
-                        Ui.SaveAs(Ui.Get<SaveFileDialog>(form, "saveFileDialog1"), target, 1);
+                        Ui.SaveAs(Ui.Get<SaveFileDialog>(form, "saveFileDialog1"), targets[queue.Items.Count], 1);
                         Click(form, "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem");
                     }
 
@@ -194,10 +193,10 @@ namespace iTube.Tests
 
                     Assert.True(SiteStandIn.WaitFor(() => history.Items.Count == 1 && queue.Items.Count == 0));
                     Assert.Equal(2, shown.Count(t => t == "中止しました"));
-                    Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), targets[0])));
-                    Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), targets[1])));
+                    Assert.False(File.Exists(targets[0]));
+                    Assert.False(File.Exists(targets[1]));
                     Assert.False(File.Exists(converting + ".mp4"));
-                    Assert.Equal("320x240 5s", SiteStandIn.Probe(Path.Combine(Path.GetTempPath(), targets[2])));
+                    Assert.Equal("320x240 5s", SiteStandIn.Probe(targets[2]));
                     Assert.Equal("WideClip", history.Items[0].SubItems[1].Text);
                 }
             }, 300);
