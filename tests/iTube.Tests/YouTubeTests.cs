@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,8 +19,12 @@ namespace iTube.Tests
                 using (var form = Ui.Start())
                 {
                     string target = Path.Combine(Path.GetTempPath(), "itube-youtube.mp4");
+                    var status = Ui.Get<Label>(form, "lblStatus");
+                    var progress = new List<string>();
+                    status.TextChanged += (s, e) => { if (status.Text.EndsWith("% 完了")) progress.Add(status.Text); };
                     Ui.QueueToFile(form, "https://www.youtube.com/watch?v=clip240", "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1);
-                    Assert.Equal("完了", Ui.Get<Label>(form, "lblStatus").Text);
+                    Assert.Equal("完了", status.Text);
+                    Assert.Contains(progress, text => !text.StartsWith("0 "));
                     Assert.Equal("320x240 5s", SiteStandIn.Probe(target));
                     var history = Ui.Get<ListView>(form, "listViewLog").Items.Cast<ListViewItem>().Last();
                     Assert.Equal("SampleClip", history.SubItems[1].Text);
