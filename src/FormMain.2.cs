@@ -710,7 +710,7 @@ namespace iTube
                         }
                         catch (System.Exception e)
                         {
-                            Thread.Sleep(2000);
+                            waitLettingMessagesThrough(2000);
                             mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(high_fmt18);
                             mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                         }
@@ -722,7 +722,7 @@ namespace iTube
 
                         try
                         {
-                            Thread.Sleep(2000);
+                            waitLettingMessagesThrough(2000);
                             mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_fmt35);
                             mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                         }
@@ -730,7 +730,7 @@ namespace iTube
                         {
                             try
                             {
-                                Thread.Sleep(2000);
+                                waitLettingMessagesThrough(2000);
                                 mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_fmt34);
                                 mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                             }
@@ -738,13 +738,13 @@ namespace iTube
                             {
                                 try
                                 {
-                                    Thread.Sleep(2000);
+                                    waitLettingMessagesThrough(2000);
                                     mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_low_fmt34);
                                     mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                                 }
                                 catch (System.Exception e2)
                                 {
-                                    Thread.Sleep(2000);
+                                    waitLettingMessagesThrough(2000);
                                     mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_low_fmt05);
                                     mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                                 }
@@ -756,7 +756,7 @@ namespace iTube
                 }
                 catch (System.Exception excep)
                 {
-                    Thread.Sleep(2000);
+                    waitLettingMessagesThrough(2000);
                     continue;
                 }
                 break;

@@ -103,7 +103,7 @@ namespace iTube
 				}
 				// Tries host slots 30 down to 01, pausing 5 seconds after each failure. This only
 				// runs when both the gateway link and the API link failed, so the worst case waits
-				// about 150 seconds on the UI thread.
+				// about 150 seconds, letting the window's messages through.
 				while((i!=0) && (!pdflg)) {
 					try {
 						if(!pdflg){
@@ -119,7 +119,7 @@ namespace iTube
 						pdflg = false;
 					}
 					i--;
-					Thread.Sleep(5000);
+					waitLettingMessagesThrough(5000);
 				}
 				// If no link answered, this returns the literal "error" instead of a title, and
 				// nothing is downloaded.
@@ -621,8 +621,8 @@ namespace iTube
 		}
 
 		/// <summary>
-		/// Lets the window's messages through (painting, キャンセル) from a job's read loop, at most
-		/// every 50 ms so that painting does not slow the reading.
+		/// Lets the window's messages through (painting, キャンセル) from a job's read loop or wait,
+		/// at most every 50 ms so that painting does not slow the reading.
 		/// </summary>
 		private void letMessagesThrough() {
 			if (Environment.TickCount - messagesLetThrough >= 50) {
@@ -634,6 +634,17 @@ namespace iTube
 			}
 		}
 		private int messagesLetThrough;
+
+		/// <summary>
+		/// Waits as Thread.Sleep does, letting the window's messages through meanwhile.
+		/// </summary>
+		private void waitLettingMessagesThrough(int milliseconds) {
+			int start = Environment.TickCount;
+			while (Environment.TickCount - start < milliseconds) {
+				Thread.Sleep(10);
+				letMessagesThrough();
+			}
+		}
 
 		private void setGUI(bool enabled) {
 			btnGetMovie.Enabled = enabled;

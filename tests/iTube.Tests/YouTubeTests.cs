@@ -71,5 +71,29 @@ namespace iTube.Tests
                 }
             }, 300);
         }
+        [Fact]
+        public void CancelWhileHighQualityIsRetriedEndsTheJobAtOnce()
+        {
+            Ui.Run(() =>
+            {
+                SiteStandIn.Start();
+                Ui.FreshHome("[general]\nhomepage=0\n");
+                using (var form = Ui.Start())
+                {
+                    // clip240 has no itag 37 or 22, so the job waits and asks again; キャンセル
+                    // arrives through the message queue as the job starts.
+                    string target = Path.Combine(Path.GetTempPath(), "itube-retried.mp4");
+                    var status = Ui.Get<Label>(form, "lblStatus");
+                    status.TextChanged += (s, e) =>
+                    {
+                        if (status.Text == "動画のリンクを取得中...") form.BeginInvoke((System.Action)(() => Ui.Get<Button>(form, "BtnCancel").PerformClick()));
+                    };
+                    int pages = SiteStandIn.Log().Count(l => l.EndsWith("watch?v=clip240"));
+                    Ui.QueueToFile(form, "https://www.youtube.com/watch?v=clip240", "ToFileSizeiPodHighQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1, () => status.Text == "中止しました");
+                    Assert.InRange(SiteStandIn.Log().Count(l => l.EndsWith("watch?v=clip240")) - pages, 1, 2);
+                    Assert.False(File.Exists(target));
+                }
+            });
+        }
     }
 }
