@@ -71,6 +71,7 @@ namespace iTube.Tests
                 }
             }, 300);
         }
+
         [Fact]
         public void CancelWhileHighQualityIsRetriedEndsTheJobAtOnce()
         {
