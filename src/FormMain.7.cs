@@ -91,6 +91,7 @@ namespace iTube
         private void UpdateFC2CookieFromWebBrowserFC2()
         {
             string cookies = GetCookies("http://fc2.com");
+            if (cookies == null) return;
             // WebBrowser cookie strings are separated by ';', while CookieContainer.SetCookies
             // splits on ','.
             cookies = cookies.Replace(';', ',');

@@ -1,7 +1,8 @@
 // Stand-in for Internet Explorer's ActiveX browser control (a renderer, not rebuilt here).
 // It keeps a history of URLs, raises the events the program listens to in the order the real
 // control does, and paints the current URL. It fetches no page, except that a navigation with
-// post data is sent to its site, and ends where the site redirects it.
+// post data is sent to its site, and ends where the site redirects it; the cookies that the
+// answer sets go into the cookie store (stubs/wininet).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -222,6 +223,7 @@ namespace AxSHDocVw
                 }
                 using (var response = (HttpWebResponse)request.GetResponse())
                 {
+                    Stubs.CookieStore.Keep(new Uri(url), response.Headers);
                     string location = response.Headers["Location"];
                     int status = (int)response.StatusCode;
                     return status >= 300 && status < 400 && location != null ? new Uri(new Uri(url), location).ToString() : url;

@@ -38,6 +38,9 @@ public class Sites
         if (r.Host == "www.ustream.tv" && path.StartsWith("/recorded/")) return UstreamPage(path.Substring(10).Split('/')[0]);
         if (r.Host == "rgw.ustream.tv" && path == "/gateway.php" && r.Method == "POST") return UstreamGateway(r.Body);
         if (r.Host == "tcdn.ustream.tv" && path.StartsWith("/video/")) return FileOf(System.IO.Path.GetFileNameWithoutExtension(path));
+        if (r.Host == "video.fc2.com" && (path.StartsWith("/content/") || path.StartsWith("/a/content/"))) return Fc2Page(path.Substring(path.IndexOf("/content/") + 9));
+        if (r.Host == "video.fc2.com" && path == "/ginfo.php") return Fc2Ginfo(r);
+        if (r.Host == "cdn.video.fc2.com" && path.StartsWith("/up/")) return Fc2Video(System.IO.Path.GetFileNameWithoutExtension(path), r.Query("mid"));
         return Response.NotFound();
     }
 
@@ -230,5 +233,48 @@ public class Sites
             return at + 2 + length <= body.Length ? Encoding.UTF8.GetString(body, at + 2, length) : null;
         }
         return null;
+    }
+
+    // ---- FC2 ----
+
+    private readonly string fc2Secret = Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
+
+    /// <summary>A token of this run for the video: the page's tk ("tk"), the link's mid ("mid").</summary>
+    string Fc2Token(string what, string id)
+    {
+        return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(fc2Secret + what + id)), 0, 16).ToLowerInvariant();
+    }
+
+    /// <summary>The player page: its FlashVars name the video and its token, the player's address is the info request's referer.</summary>
+    Response Fc2Page(string id)
+    {
+        var v = videos.Find(id);
+        if (v == null) return Response.NotFound();
+        return Response.Html("<html><head><title>" + WebUtility.HtmlEncode(v.Title) + " - FC2動画</title>\n" +
+            "<script type=\"text/javascript\">\nfunction getKey() {\n  return \"" + Fc2Token("gk", id) + "\";\n}\n</script>\n</head><body>\n" +
+            "<object data=\"http://video.fc2.com/flv3_payment.swf?t=" + DateTime.UtcNow.ToString("yyyyMMdd") + "\">\n" +
+            "<param name=\"FlashVars\" value=\"i=" + id + "&tk=" + Fc2Token("tk", id) + "&from=2&lang=ja&\">\n</object>\n</body></html>\n");
+    }
+
+    /// <summary>
+    /// The video info for upid (also in v), asked from the player: with the page's tk, a mimi of
+    /// 32 lowercase hex digits and the player as referer, the video's path and its mid; else an
+    /// error text.
+    /// </summary>
+    Response Fc2Ginfo(Request r)
+    {
+        string id = r.Query("upid");
+        var v = videos.Find(id);
+        bool ok = v != null && r.Query("v") == id && r.Query("tk") == Fc2Token("tk", id)
+            && System.Text.RegularExpressions.Regex.IsMatch(r.Query("mimi") ?? "", "^[0-9a-f]{32}$")
+            && r.Headers.GetValueOrDefault("Referer", "").StartsWith("http://video.fc2.com/flv3_payment.swf?t=");
+        var response = Response.Html(ok ? "filepath=http://cdn.video.fc2.com/up/" + id + System.IO.Path.GetExtension(v.Path) + "&mid=" + Fc2Token("mid", id) + "&" : "err_code=403&");
+        response.ContentType = "text/plain";
+        return response;
+    }
+
+    Response Fc2Video(string id, string mid)
+    {
+        return mid == Fc2Token("mid", id) ? FileOf(id) : Response.NotFound();
     }
 }

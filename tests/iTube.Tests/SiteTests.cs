@@ -64,6 +64,14 @@ namespace iTube.Tests
         }
 
         [Fact]
+        public void Fc2CutsTheExtraParametersAndAsksGinfoWithThePageTokens()
+        {
+            Assert.Equal("320x240 5s", Job("[general]\n", "http://video.fc2.com/a/content/clip240&otag=1", "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem", out string title));
+            Assert.Equal("SampleClip", title);
+            Assert.Contains(SiteStandIn.Log(), l => l.StartsWith("GET video.fc2.com/ginfo.php?otag=0&upid=clip240&"));
+        }
+
+        [Fact]
         public void NiconicoWithAWrongPasswordSaysSoAndFetchesNothing()
         {
             Ui.Run(() =>
