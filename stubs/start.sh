@@ -14,11 +14,14 @@ if [ ! -d "$videos" ]; then
   echo "サンプル動画" > "$videos/sample1.txt"
 fi
 dotnet "$top/stubs/SiteStub/bin/Debug/net10.0/SiteStub.dll" --port "$port" --videos "$videos" \
-  --ca "$top/stubs/SiteStub/bin" --nico-mail "${NICO_MAIL:-user@example.jp}" --nico-password "${NICO_PASSWORD:-password}" &
+  --ca "$top/stubs/SiteStub/bin" --nico-mail "${NICO_MAIL:-user@example.jp}" --nico-password "${NICO_PASSWORD:-password}" \
+  --fc2-mail "${FC2_MAIL:-user@example.jp}" --fc2-password "${FC2_PASSWORD:-password}" &
 site=$!
 trap 'kill $site 2>/dev/null' EXIT
 until (exec 3<>/dev/tcp/127.0.0.1/"$port") 2>/dev/null; do sleep 0.2; done
 cert-sync --quiet --user "$top/stubs/SiteStub/bin/ca.pem"
 export http_proxy=http://127.0.0.1:$port
+# Mono's WebBrowser takes its engine stand-in (mono-webkit.dll, beside the program).
+export MONO_BROWSER_ENGINE=webkit
 cd "$top/src/bin/Debug/net48"
 MONO_IOMAP=all mono iTube.exe

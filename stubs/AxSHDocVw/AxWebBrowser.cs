@@ -156,6 +156,12 @@ namespace AxSHDocVw
         public event DWebBrowserEvents2_ProgressChangeEventHandler ProgressChange;
         public event DWebBrowserEvents2_CommandStateChangeEventHandler CommandStateChange;
 
+        /// <summary>Internet Explorer's session cookies begin empty with each program run, which creates one browser control.</summary>
+        public AxWebBrowser()
+        {
+            Stubs.CookieStore.Clear();
+        }
+
         public AxHost.State OcxState { get; set; }
         public bool Silent { get; set; }
         public bool Busy { get { return false; } }

@@ -12,12 +12,18 @@ public class Sites
     private readonly string nicoMail;
     private readonly string nicoPassword;
     private readonly HashSet<string> nicoSessions = new();
+    private readonly string fc2Mail;
+    private readonly string fc2Password;
+    private readonly HashSet<string> fc2Sessions = new();
+    private bool fc2Paid;
 
-    public Sites(VideoFolder videos, string nicoMail, string nicoPassword)
+    public Sites(VideoFolder videos, string nicoMail, string nicoPassword, string fc2Mail, string fc2Password)
     {
         this.videos = videos;
         this.nicoMail = nicoMail;
         this.nicoPassword = nicoPassword;
+        this.fc2Mail = fc2Mail;
+        this.fc2Password = fc2Password;
     }
 
     public Response Handle(Request r)
@@ -40,7 +46,14 @@ public class Sites
         if (r.Host == "tcdn.ustream.tv" && path.StartsWith("/video/")) return FileOf(System.IO.Path.GetFileNameWithoutExtension(path));
         if (r.Host == "video.fc2.com" && (path.StartsWith("/content/") || path.StartsWith("/a/content/"))) return Fc2Page(path.Substring(path.IndexOf("/content/") + 9));
         if (r.Host == "video.fc2.com" && path == "/ginfo.php") return Fc2Ginfo(r);
+        if (r.Host == "cdn.video.fc2.com" && path.StartsWith("/up/hq/")) return Fc2MemberVideo(System.IO.Path.GetFileNameWithoutExtension(path), r.Query("px-time"), r.Query("px-hash"));
         if (r.Host == "cdn.video.fc2.com" && path.StartsWith("/up/")) return Fc2Video(System.IO.Path.GetFileNameWithoutExtension(path), r.Query("mid"));
+        if (r.Host == "secure.id.fc2.com" && path == "/index.php" && r.Method == "POST") return Fc2Login(r);
+        if (r.Host == "video.fc2.com" && path == "/logoff.php") return Fc2Logoff(r);
+        if (r.Host == "video.fc2.com" && path == "/payment_register") return Fc2PaymentRegister(r);
+        if (r.Host == "video.fc2.com" && path == "/ginfo_payment.php") return Fc2GinfoPayment(r);
+        if (r.Host == "video.fc2.com" || r.Host == "secure.id.fc2.com") return Response.Html("<html><head><title>FC2動画</title></head><body>FC2動画</body></html>\n");
+        if (r.Host == "billing.stand-in" && path == "/fc2-paid" && r.Method == "POST") return Fc2SetPaid(r.Query("paid") == "1");
         return Response.NotFound();
     }
 
@@ -264,13 +277,95 @@ public class Sites
     Response Fc2Ginfo(Request r)
     {
         string id = r.Query("upid");
-        var v = videos.Find(id);
-        bool ok = v != null && r.Query("v") == id && r.Query("tk") == Fc2Token("tk", id)
+        var v = Fc2InfoAsked(r) ? videos.Find(id) : null;
+        return Fc2Info(v == null ? "err_code=403&" : "filepath=http://cdn.video.fc2.com/up/" + id + System.IO.Path.GetExtension(v.Path) + "&mid=" + Fc2Token("mid", id) + "&");
+    }
+
+    /// <summary>Whether the info request names its video in upid and v, with the page's tk, a mimi of 32 lowercase hex digits and the player as referer.</summary>
+    bool Fc2InfoAsked(Request r)
+    {
+        string id = r.Query("upid");
+        return id != null && r.Query("v") == id && r.Query("tk") == Fc2Token("tk", id)
             && System.Text.RegularExpressions.Regex.IsMatch(r.Query("mimi") ?? "", "^[0-9a-f]{32}$")
             && r.Headers.GetValueOrDefault("Referer", "").StartsWith("http://video.fc2.com/flv3_payment.swf?t=");
-        var response = Response.Html(ok ? "filepath=http://cdn.video.fc2.com/up/" + id + System.IO.Path.GetExtension(v.Path) + "&mid=" + Fc2Token("mid", id) + "&" : "err_code=403&");
+    }
+
+    static Response Fc2Info(string text)
+    {
+        var response = Response.Html(text);
         response.ContentType = "text/plain";
         return response;
+    }
+
+    /// <summary>
+    /// The paid member's info: the mp4 link, with the time and hash (cdnt, cdnh, the last field)
+    /// that its download needs as px-time and px-hash.
+    /// </summary>
+    Response Fc2GinfoPayment(Request r)
+    {
+        string id = r.Query("upid");
+        if (!Fc2InfoAsked(r) || !fc2Paid || !Fc2Session(r) || videos.Find(id) == null) return Fc2Info("err_code=403&");
+        string time = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+        return Fc2Info("filepath=http://cdn.video.fc2.com/up/hq/" + id + ".mp4&mid=" + Fc2Token("mid", id) + "&cdnt=" + time + "&cdnh=" + Fc2Token("px" + time, id));
+    }
+
+    Response Fc2MemberVideo(string id, string time, string hash)
+    {
+        return time != null && hash == Fc2Token("px" + time, id) ? FileOf(id) : Response.NotFound();
+    }
+
+    /// <summary>The account's login post: with the right email and password, a session cookie for .fc2.com.</summary>
+    Response Fc2Login(Request r)
+    {
+        var form = Encoding.UTF8.GetString(r.Body).Split('&').Select(p => p.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => WebUtility.UrlDecode(p[1]));
+        bool ok = fc2Mail != null && form.GetValueOrDefault("mode") == "login" && form.GetValueOrDefault("email") == fc2Mail && form.GetValueOrDefault("password") == fc2Password;
+        var response = Response.Html("<html><body>" + (ok ? "ログインしました" : "メールアドレスまたはパスワードが違います") + "</body></html>");
+        if (ok)
+        {
+            string session = Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
+            lock (fc2Sessions) fc2Sessions.Add(session);
+            response.Headers.Add("Set-Cookie: fc2_session=" + session + "; path=/; domain=.fc2.com");
+        }
+        return response;
+    }
+
+    string Fc2SessionOf(Request r)
+    {
+        string cookie = (r.Headers.GetValueOrDefault("Cookie") ?? "").Split(';').Select(c => c.Trim()).FirstOrDefault(c => c.StartsWith("fc2_session="));
+        return cookie?.Substring(12);
+    }
+
+    bool Fc2Session(Request r)
+    {
+        string session = Fc2SessionOf(r);
+        lock (fc2Sessions) return session != null && fc2Sessions.Contains(session);
+    }
+
+    Response Fc2Logoff(Request r)
+    {
+        string session = Fc2SessionOf(r);
+        lock (fc2Sessions) if (session != null) fc2Sessions.Remove(session);
+        var response = Response.Html("<html><body>ログアウトしました</body></html>");
+        response.Headers.Add("Set-Cookie: fc2_session=; path=/; domain=.fc2.com; expires=Thu, 01 Jan 1970 00:00:00 GMT");
+        return response;
+    }
+
+    /// <summary>The membership page: it says that the account is a paid member only when it is one.</summary>
+    Response Fc2PaymentRegister(Request r)
+    {
+        bool paid = fc2Paid && Fc2Session(r);
+        return Response.Html("<html><head><title>FC2動画 有料会員</title></head><body>\n<p>" +
+            (paid ? "有料会員として登録されています" : "有料会員に登録すると高画質で見られます") + "</p>\n</body></html>\n");
+    }
+
+    /// <summary>
+    /// The site's billing, which is not rebuilt: the account is unpaid unless a test's own call
+    /// (POST http://billing.stand-in/fc2-paid?paid=1) makes it paid.
+    /// </summary>
+    Response Fc2SetPaid(bool paid)
+    {
+        fc2Paid = paid;
+        return Response.Html("paid=" + (paid ? 1 : 0));
     }
 
     Response Fc2Video(string id, string mid)

@@ -22,7 +22,8 @@ namespace iTube.Tests
 
     /// <summary>
     /// Starts the site stand-in once for the test run on a folder of videos made with ffmpeg,
-    /// trusts its CA and points http_proxy at it, as the README's start command does.
+    /// trusts its CA, points http_proxy at it and gives Mono's WebBrowser its engine stand-in, as the
+    /// README's start command does.
     /// </summary>
     internal static class SiteStandIn
     {
@@ -47,7 +48,7 @@ namespace iTube.Tests
             probe.Stop();
             string caDir = Path.Combine(Path.GetTempPath(), "itube-test-ca");
             string dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SiteStub/bin/Debug/net10.0/SiteStub.dll"));
-            site = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port " + port + " --videos \"" + Videos + "\" --ca \"" + caDir + "\" --nico-mail nico@example.jp --nico-password secret")
+            site = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port " + port + " --videos \"" + Videos + "\" --ca \"" + caDir + "\" --nico-mail nico@example.jp --nico-password secret --fc2-mail fc2@example.jp --fc2-password secret")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
@@ -60,6 +61,7 @@ namespace iTube.Tests
             }
             Run("cert-sync", "--quiet --user \"" + Path.Combine(caDir, "ca.pem") + "\"");
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+            Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
         }
 
         public static void Stop()
@@ -68,6 +70,15 @@ namespace iTube.Tests
             {
                 site.Kill();
             }
+        }
+
+        /// <summary>Makes the stand-in's FC2 account a paid member or not: the site's billing, which only a test sets.</summary>
+        public static void SetFc2Paid(bool paid)
+        {
+            var request = (HttpWebRequest)WebRequest.Create("http://billing.stand-in/fc2-paid?paid=" + (paid ? 1 : 0));
+            request.Method = "POST";
+            request.ContentLength = 0;
+            request.GetResponse().Close();
         }
 
         /// <summary>The requests the stand-in has answered so far, as "METHOD host/path".</summary>

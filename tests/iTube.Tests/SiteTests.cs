@@ -10,6 +10,8 @@ namespace iTube.Tests
     {
         private static readonly string NicoAccount = "[general]\nn_id=" + FormMain.EncryptString("nico@example.jp", Ui.Key) +
             "\nn_pw=" + FormMain.EncryptString("secret", Ui.Key) + "\n";
+        private static readonly string Fc2Account = "[general]\nf_id=" + FormMain.EncryptString("fc2@example.jp", Ui.Key) +
+            "\nf_pw=" + FormMain.EncryptString("secret", Ui.Key) + "\n";
 
         /// <summary>Queues the URL for a file through PC用, waits, and returns the frame size and length.</summary>
         private static string Job(string settings, string url, string menuItem, out string title)
@@ -72,6 +74,35 @@ namespace iTube.Tests
         }
 
         [Fact]
+        public void Fc2PaidMemberLogsInOnThePageAndTakesTheHighQualityLink()
+        {
+            Ui.Run(() =>
+            {
+                SiteStandIn.Start();
+                SiteStandIn.SetFc2Paid(true);
+                try
+                {
+                    Ui.FreshHome(Fc2Account);
+                    using (var form = Ui.Start())
+                    {
+                        var url = Ui.Get<TextBox>(form, "txtURL");
+                        url.Text = "http://video.fc2.com/content/clip240";
+                        Ui.Call(form, "txtURL_KeyPress", url, new KeyPressEventArgs('\r'));
+                        string target = Path.Combine(Path.GetTempPath(), "itube-site.mp4");
+                        Ui.QueueToFile(form, url.Text, "ToFileSizeiPodHighQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1);
+                        Assert.Equal("完了", Ui.Get<Label>(form, "lblStatus").Text);
+                        Assert.Equal("320x240 5s", SiteStandIn.Probe(target));
+                        Assert.Contains(SiteStandIn.Log(), l => l.StartsWith("GET cdn.video.fc2.com/up/hq/clip240.mp4?") && l.Contains("&px-hash="));
+                    }
+                }
+                finally
+                {
+                    SiteStandIn.SetFc2Paid(false);
+                }
+            }, 300);
+        }
+
+        [Fact]
         public void NiconicoWithAWrongPasswordSaysSoAndFetchesNothing()
         {
             Ui.Run(() =>
@@ -87,7 +118,7 @@ namespace iTube.Tests
                     Ui.QueueToFile(form, "http://www.nicovideo.jp/watch/clip240", "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1, () => message != null);
                     Assert.StartsWith("ログインできませんでした", message);
                     Assert.Equal("中止しました", Ui.Get<Label>(form, "lblStatus").Text);
-                    Assert.Equal(new[] { "POST secure.nicovideo.jp/secure/login.php" }, SiteStandIn.Log().Skip(requests).ToArray());
+                    Assert.Equal(new[] { "POST secure.nicovideo.jp/secure/login.php" }, SiteStandIn.Log().Skip(requests).Where(l => l.Contains("nicovideo.jp")).ToArray());
                     Assert.False(File.Exists(target));
                 }
             }, 180);
