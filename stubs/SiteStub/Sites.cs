@@ -136,8 +136,8 @@ public class Sites
 
     bool NicoSession(Request r)
     {
-        string cookie = r.Headers.GetValueOrDefault("Cookie") ?? "";
-        lock (nicoSessions) return cookie.Split(';').Select(c => c.Trim()).Any(c => c.StartsWith("user_session=") && nicoSessions.Contains(c.Substring(13)));
+        string session = r.Cookie("user_session");
+        lock (nicoSessions) return session != null && nicoSessions.Contains(session);
     }
 
     Response NicoWatch(string id)
@@ -154,9 +154,7 @@ public class Sites
         var v = videos.Find(id);
         if (v == null) return Response.NotFound();
         string url = WebUtility.UrlEncode("http://smile.nicovideo.jp/smile?v=" + id);
-        var response = Response.Html("thread_id=1&l=" + (int)(v.Seconds * 1000) + "&url=" + WebUtility.UrlEncode(url) + "&done=true");
-        response.ContentType = "text/plain";
-        return response;
+        return Response.Text("thread_id=1&l=" + (int)(v.Seconds * 1000) + "&url=" + WebUtility.UrlEncode(url) + "&done=true");
     }
 
     // ---- Dailymotion ----
@@ -278,7 +276,7 @@ public class Sites
     {
         string id = r.Query("upid");
         var v = Fc2InfoAsked(r) ? videos.Find(id) : null;
-        return Fc2Info(v == null ? "err_code=403&" : "filepath=http://cdn.video.fc2.com/up/" + id + System.IO.Path.GetExtension(v.Path) + "&mid=" + Fc2Token("mid", id) + "&");
+        return Response.Text(v == null ? "err_code=403&" : "filepath=http://cdn.video.fc2.com/up/" + id + System.IO.Path.GetExtension(v.Path) + "&mid=" + Fc2Token("mid", id) + "&");
     }
 
     /// <summary>Whether the info request names its video in upid and v, with the page's tk, a mimi of 32 lowercase hex digits and the player as referer.</summary>
@@ -290,13 +288,6 @@ public class Sites
             && r.Headers.GetValueOrDefault("Referer", "").StartsWith("http://video.fc2.com/flv3_payment.swf?t=");
     }
 
-    static Response Fc2Info(string text)
-    {
-        var response = Response.Html(text);
-        response.ContentType = "text/plain";
-        return response;
-    }
-
     /// <summary>
     /// The paid member's info: the mp4 link, with the time and hash (cdnt, cdnh, the last field)
     /// that its download needs as px-time and px-hash.
@@ -304,9 +295,9 @@ public class Sites
     Response Fc2GinfoPayment(Request r)
     {
         string id = r.Query("upid");
-        if (!Fc2InfoAsked(r) || !fc2Paid || !Fc2Session(r) || videos.Find(id) == null) return Fc2Info("err_code=403&");
+        if (!Fc2InfoAsked(r) || !fc2Paid || !Fc2Session(r) || videos.Find(id) == null) return Response.Text("err_code=403&");
         string time = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
-        return Fc2Info("filepath=http://cdn.video.fc2.com/up/hq/" + id + ".mp4&mid=" + Fc2Token("mid", id) + "&cdnt=" + time + "&cdnh=" + Fc2Token("px" + time, id));
+        return Response.Text("filepath=http://cdn.video.fc2.com/up/hq/" + id + ".mp4&mid=" + Fc2Token("mid", id) + "&cdnt=" + time + "&cdnh=" + Fc2Token("px" + time, id));
     }
 
     Response Fc2MemberVideo(string id, string time, string hash)
@@ -329,21 +320,15 @@ public class Sites
         return response;
     }
 
-    string Fc2SessionOf(Request r)
-    {
-        string cookie = (r.Headers.GetValueOrDefault("Cookie") ?? "").Split(';').Select(c => c.Trim()).FirstOrDefault(c => c.StartsWith("fc2_session="));
-        return cookie?.Substring(12);
-    }
-
     bool Fc2Session(Request r)
     {
-        string session = Fc2SessionOf(r);
+        string session = r.Cookie("fc2_session");
         lock (fc2Sessions) return session != null && fc2Sessions.Contains(session);
     }
 
     Response Fc2Logoff(Request r)
     {
-        string session = Fc2SessionOf(r);
+        string session = r.Cookie("fc2_session");
         lock (fc2Sessions) if (session != null) fc2Sessions.Remove(session);
         var response = Response.Html("<html><body>ログアウトしました</body></html>");
         response.Headers.Add("Set-Cookie: fc2_session=; path=/; domain=.fc2.com; expires=Thu, 01 Jan 1970 00:00:00 GMT");
