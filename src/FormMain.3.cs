@@ -424,6 +424,7 @@ namespace iTube
 							progressBar.Value += rbyte;
 							if(rbyte<=0) break;
 							writeStream.Write(buffer,0,rbyte);
+							letMessagesThrough();
 						}
 						writeStream.Close();
 						readStream.Close();

@@ -103,6 +103,29 @@ namespace iTube.Tests
         }
 
         [Fact]
+        public void Fc2CancelDuringTheDownloadStopsItBeforeTheVideoHasArrived()
+        {
+            Ui.Run(() =>
+            {
+                SiteStandIn.Start();
+                Ui.FreshHome("[general]\n");
+                using (var form = Ui.Start())
+                {
+                    // キャンセル arrives through the message queue as the video starts to arrive.
+                    string target = Path.Combine(Path.GetTempPath(), "itube-site.mp4");
+                    var status = Ui.Get<Label>(form, "lblStatus");
+                    status.TextChanged += (s, e) =>
+                    {
+                        if (status.Text == "ダウンロード中...") form.BeginInvoke((System.Action)(() => Ui.Get<Button>(form, "BtnCancel").PerformClick()));
+                    };
+                    Ui.QueueToFile(form, "http://video.fc2.com/content/clip1080", "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1, () => status.Text == "中止しました");
+                    Assert.True(new FileInfo(Ui.Get<string>(form, "FLVPath")).Length < new FileInfo(Path.Combine(SiteStandIn.Videos, "clip1080.mp4")).Length);
+                    Assert.False(File.Exists(target));
+                }
+            });
+        }
+
+        [Fact]
         public void NiconicoWithAWrongPasswordSaysSoAndFetchesNothing()
         {
             Ui.Run(() =>
