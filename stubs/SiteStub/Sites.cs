@@ -115,8 +115,7 @@ public class Sites
 
     Response NicoLogin(Request r)
     {
-        var form = Encoding.ASCII.GetString(r.Body).Split('&').Select(p => p.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
-        bool ok = nicoMail != null && form.GetValueOrDefault("mail") == nicoMail && form.GetValueOrDefault("password") == nicoPassword;
+        bool ok = nicoMail != null && r.Form("mail") == nicoMail && r.Form("password") == nicoPassword;
         var response = Response.Html("<html><body>" + (ok ? "logged in" : "login failed") + "</body></html>");
         response.Headers.Add("x-niconico-authflag: " + (ok ? "1" : "0"));
         if (ok)
@@ -125,10 +124,10 @@ public class Sites
             lock (nicoSessions) nicoSessions.Add(session);
             response.Headers.Add("Set-Cookie: user_session=" + session + "; path=/; domain=.nicovideo.jp");
             // The browser's login post names the page to go on to; the download helper's does not.
-            if (form.ContainsKey("next_url"))
+            if (r.Form("next_url") != null)
             {
                 response.Status = 302;
-                response.Headers.Add("Location: " + WebUtility.UrlDecode(form["next_url"]));
+                response.Headers.Add("Location: " + r.Form("next_url"));
             }
         }
         return response;
@@ -308,8 +307,7 @@ public class Sites
     /// <summary>The account's login post: with the right email and password, a session cookie for .fc2.com.</summary>
     Response Fc2Login(Request r)
     {
-        var form = Encoding.UTF8.GetString(r.Body).Split('&').Select(p => p.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => WebUtility.UrlDecode(p[1]));
-        bool ok = fc2Mail != null && form.GetValueOrDefault("mode") == "login" && form.GetValueOrDefault("email") == fc2Mail && form.GetValueOrDefault("password") == fc2Password;
+        bool ok = fc2Mail != null && r.Form("mode") == "login" && r.Form("email") == fc2Mail && r.Form("password") == fc2Password;
         var response = Response.Html("<html><body>" + (ok ? "ログインしました" : "メールアドレスまたはパスワードが違います") + "</body></html>");
         if (ok)
         {
