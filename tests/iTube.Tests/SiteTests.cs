@@ -114,10 +114,7 @@ namespace iTube.Tests
                     // キャンセル arrives through the message queue as the video starts to arrive.
                     string target = Path.Combine(Path.GetTempPath(), "itube-site.mp4");
                     var status = Ui.Get<Label>(form, "lblStatus");
-                    status.TextChanged += (s, e) =>
-                    {
-                        if (status.Text == "ダウンロード中...") form.BeginInvoke((System.Action)(() => Ui.Get<Button>(form, "BtnCancel").PerformClick()));
-                    };
+                    Ui.CancelWhen(form, "ダウンロード中...");
                     Ui.QueueToFile(form, "http://video.fc2.com/content/clip1080", "ToFileSizeiPodNomalQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1, () => status.Text == "中止しました");
                     Assert.True(new FileInfo(Ui.Get<string>(form, "FLVPath")).Length < new FileInfo(Path.Combine(SiteStandIn.Videos, "clip1080.mp4")).Length);
                     Assert.False(File.Exists(target));

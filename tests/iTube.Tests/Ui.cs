@@ -162,6 +162,16 @@ namespace iTube.Tests
                 .Where(f => f.GetType().Name == "MessageBoxForm").Select(f => "; message: " + Field(f, "msgbox_text"))));
         }
 
+        /// <summary>Clicks キャンセル through the window's message queue, as a user's click arrives, when the status shows text.</summary>
+        public static void CancelWhen(FormMain form, string text)
+        {
+            var status = Get<Label>(form, "lblStatus");
+            status.TextChanged += (s, e) =>
+            {
+                if (status.Text == text) form.BeginInvoke((Action)(() => Get<Button>(form, "BtnCancel").PerformClick()));
+            };
+        }
+
         /// <summary>
         /// Closes the next message box, through its message queue, and hands its text to the
         /// caller.

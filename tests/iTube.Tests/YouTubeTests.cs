@@ -85,10 +85,7 @@ namespace iTube.Tests
                     // arrives through the message queue as the job starts.
                     string target = Path.Combine(Path.GetTempPath(), "itube-retried.mp4");
                     var status = Ui.Get<Label>(form, "lblStatus");
-                    status.TextChanged += (s, e) =>
-                    {
-                        if (status.Text == "動画のリンクを取得中...") form.BeginInvoke((System.Action)(() => Ui.Get<Button>(form, "BtnCancel").PerformClick()));
-                    };
+                    Ui.CancelWhen(form, "動画のリンクを取得中...");
                     int pages = SiteStandIn.Log().Count(l => l.EndsWith("watch?v=clip240"));
                     Ui.QueueToFile(form, "https://www.youtube.com/watch?v=clip240", "ToFileSizeiPodHighQualitySizeStandardToolStripMenuItem", "saveFileDialog1", target, 1, () => status.Text == "中止しました");
                     Assert.InRange(SiteStandIn.Log().Count(l => l.EndsWith("watch?v=clip240")) - pages, 1, 2);
