@@ -634,7 +634,7 @@ namespace iTube
 				if (IsDisposed) Environment.Exit(0);
 			}
 		}
-		private int messagesLetThrough;
+		private int messagesLetThrough = Environment.TickCount - 50;
 
 		/// <summary>
 		/// Waits as Thread.Sleep does, letting the window's messages through meanwhile.
