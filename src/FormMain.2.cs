@@ -186,7 +186,7 @@ namespace iTube
             String strSource;
             String strSourceVideoID;
 
-            string strPost = "site=niconico" + "&mail=" + iTube.FormMain.n_id + "&password=" + iTube.FormMain.n_pw;
+            string strPost = "site=niconico" + "&mail=" + HttpUtility.UrlEncode(iTube.FormMain.n_id) + "&password=" + HttpUtility.UrlEncode(iTube.FormMain.n_pw);
             byte[] PostData = Encoding.ASCII.GetBytes(strPost);
 
             mrHttpWebRequest = (HttpWebRequest)HttpWebRequest.Create("https://secure.nicovideo.jp/secure/login.php");

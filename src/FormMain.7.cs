@@ -155,10 +155,10 @@ namespace iTube
             {
                 return;
             }
-            string s = "mode=login&email=" + mail + "&password=" + password + "&Submit= 送 信 ";
+            string s = "mode=login&email=" + System.Web.HttpUtility.UrlEncode(mail) + "&password=" + System.Web.HttpUtility.UrlEncode(password) + "&Submit= 送 信 ";
             object empty = "";
             object url = "https://secure.id.fc2.com/index.php";
-            object o = "Content-Type: application/x-www-form-urlencoded\n\r";
+            object o = "Content-Type: application/x-www-form-urlencoded\r\n";
             object postData = Encoding.UTF8.GetBytes(s);
             axWebBrowser1.Navigate2(ref url, ref empty, ref empty, ref postData, ref o);
             DateTime now = DateTime.Now;
@@ -178,7 +178,7 @@ namespace iTube
 
         private void niconicoLogin(string mail, string password, string etcword)
         {
-            string basevalue = "site=niconico&mail=" + mail + "&password=" + password;
+            string basevalue = "site=niconico&mail=" + System.Web.HttpUtility.UrlEncode(mail) + "&password=" + System.Web.HttpUtility.UrlEncode(password);
             // etcword is appended as is, so it must start with its own '&'.
             if (!etcword.Equals(""))
             {
@@ -186,7 +186,7 @@ namespace iTube
             }
             object obj = Encoding.UTF8.GetBytes(basevalue);
             object url = "https://secure.nicovideo.jp/secure/login.php";
-            object o = "Content-Type: application/x-www-form-urlencoded\n\r";
+            object o = "Content-Type: application/x-www-form-urlencoded\r\n";
             object empty = "";
             axWebBrowser1.Navigate2(ref url, ref empty, ref empty, ref obj, ref o);
         }

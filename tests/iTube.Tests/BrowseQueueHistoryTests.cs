@@ -82,7 +82,7 @@ namespace iTube.Tests
             Ui.Run(() =>
             {
                 SiteStandIn.Start();
-                Ui.FreshHome("[general]\nhomepage=4\nn_id=" + FormMain.EncryptString("nico@example.jp", Ui.Key) + "\nn_pw=" + FormMain.EncryptString("secret", Ui.Key) + "\n");
+                Ui.FreshHome("[general]\nhomepage=4\nn_id=" + FormMain.EncryptString("nico@example.jp", Ui.Key) + "\nn_pw=" + FormMain.EncryptString(SiteStandIn.Password, Ui.Key) + "\n");
                 using (var form = Ui.Start())
                 {
                     var browser = Ui.Get<AxWebBrowser>(form, "axWebBrowser1");

@@ -28,6 +28,8 @@ namespace iTube.Tests
     internal static class SiteStandIn
     {
         public static readonly string Videos = Path.Combine(Path.GetTempPath(), "itube-test-videos");
+        /// <summary>The niconico and FC2 accounts' password, with characters that a form body must encode.</summary>
+        public const string Password = "pass&word+1%";
         private static readonly List<string> log = new List<string>();
         private static Process site;
 
@@ -48,7 +50,7 @@ namespace iTube.Tests
             probe.Stop();
             string caDir = Path.Combine(Path.GetTempPath(), "itube-test-ca");
             string dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SiteStub/bin/Debug/net10.0/SiteStub.dll"));
-            site = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port " + port + " --videos \"" + Videos + "\" --ca \"" + caDir + "\" --nico-mail nico@example.jp --nico-password secret --fc2-mail fc2@example.jp --fc2-password secret")
+            site = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port " + port + " --videos \"" + Videos + "\" --ca \"" + caDir + "\" --nico-mail nico@example.jp --nico-password " + Password + " --fc2-mail fc2@example.jp --fc2-password " + Password)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

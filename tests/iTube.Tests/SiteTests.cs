@@ -9,9 +9,9 @@ namespace iTube.Tests
     public class SiteTests
     {
         private static readonly string NicoAccount = "[general]\nn_id=" + FormMain.EncryptString("nico@example.jp", Ui.Key) +
-            "\nn_pw=" + FormMain.EncryptString("secret", Ui.Key) + "\n";
+            "\nn_pw=" + FormMain.EncryptString(SiteStandIn.Password, Ui.Key) + "\n";
         private static readonly string Fc2Account = "[general]\nf_id=" + FormMain.EncryptString("fc2@example.jp", Ui.Key) +
-            "\nf_pw=" + FormMain.EncryptString("secret", Ui.Key) + "\n";
+            "\nf_pw=" + FormMain.EncryptString(SiteStandIn.Password, Ui.Key) + "\n";
 
         /// <summary>Queues the URL for a file through PC用, waits, and returns the frame size and length.</summary>
         private static string Job(string settings, string url, string menuItem, out string title)
