@@ -719,7 +719,7 @@ namespace iTube
                         File.Move(FLVPath + ".mp4", DocPath + strRequest + ".mp4");
                         MessageBox.Show(DocPath + strRequest);
                         //exe起動
-                        this.process_mtpTra.StartInfo.Arguments = "0 " + DocPath + strRequest + ".mp4";
+                        this.process_mtpTra.StartInfo.Arguments = "0 \"" + DocPath + strRequest + ".mp4\"";
                         // "MTP転送中" is looked up as a resource key, so if that key is missing the
                         // label gets null.
                         lblStatus.Text = this.m_ResourceManager.GetString("MTP転送中");
@@ -767,7 +767,7 @@ namespace iTube
                         File.Move(FLVPath + ".mp3", DocPath + strRequest + ".mp3");
 
                         //exe起動
-                        this.process_mtpTra.StartInfo.Arguments = "0 " + DocPath + strRequest + ".mp3";
+                        this.process_mtpTra.StartInfo.Arguments = "0 \"" + DocPath + strRequest + ".mp3\"";
                         lblStatus.Text = this.m_ResourceManager.GetString("MTP転送中");
                         this.process_mtpTra.Start();
                         this.process_mtpTra.WaitForExit();

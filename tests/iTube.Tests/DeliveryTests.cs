@@ -153,8 +153,11 @@ namespace iTube.Tests
                 Directory.CreateDirectory(mtp);
                 Environment.SetEnvironmentVariable("MTP_DEVICE", mtp);
                 Ui.AnswerMessage(text => { });
-                Ui.Queue(form, Clip, "toolStripMenuItem5");
-                Assert.Equal("480x320 5s", SiteStandIn.Probe(Path.Combine(mtp, "SampleClip.mp4")));
+                // Google Video keeps the space in "Sample Clip": the helper gets the path as one argument.
+                Ui.Queue(form, "http://video.google.com/videoplay?docid=clip240", "toolStripMenuItem5");
+                Assert.Equal("480x320 5s", SiteStandIn.Probe(Path.Combine(mtp, "Sample Clip.mp4")));
+                Ui.Queue(form, "http://video.google.com/videoplay?docid=clip240", "toolStripMenuItem19");
+                Assert.Equal("mp3", Format(Path.Combine(mtp, "Sample Clip.mp3")));
 
                 Environment.SetEnvironmentVariable("MTP_DEVICE", mtp + "-unplugged");
                 Ui.Get<TextBox>(form, "txtURL").Text = Clip;
