@@ -88,19 +88,18 @@ namespace iTube
             var lviY = (ListViewItem)y;
 
             // If we are using individual Comparer Modes, retreive the correct one.
+            ComparerMode mode = _mode;
             if ((_columnModes != null))
             {
                 // Only columns covered by the array take a per-column mode; the rest fall back to
                 // Mode.
                 if (_columnModes.Length > _column)
                 {
-                    // This overwrites Mode for good, so a column past the end of ColumnModes is
-                    // sorted with whatever mode the last in-range column left behind.
-                    _mode = _columnModes[_column];
+                    mode = _columnModes[_column];
                 }
             }
 
-            switch (_mode)
+            switch (mode)
             {
                 case ComparerMode.String:
                     // This compares with the current culture and is case-sensitive.

@@ -242,6 +242,18 @@ namespace iTube.Tests
         }
 
         [Fact]
+        public void AColumnPastTheColumnModesSortsWithTheComparersOwnMode()
+        {
+            var comparer = new ListViewItemComparer(0, SortOrder.Ascending, ListViewItemComparer.ComparerMode.Integer);
+            comparer.ColumnModes = new[] { ListViewItemComparer.ComparerMode.String };
+            var nine = new ListViewItem(new[] { "b", "9" });
+            var ten = new ListViewItem(new[] { "a", "10" });
+            Assert.True(comparer.Compare(ten, nine) < 0);
+            comparer.Column = 1;
+            Assert.True(comparer.Compare(nine, ten) < 0);
+        }
+
+        [Fact]
         public void TheTabButtonSwitchesAndExitEndsTheProgram()
         {
             Ui.Run(() =>
