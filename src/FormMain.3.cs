@@ -594,11 +594,10 @@ namespace iTube
 
 				fc2gk = "";
 				getFc2GKDelegate method = GetJSResult;
-				// BeginInvoke/EndInvoke runs GetJSResult on a pool thread and waits for it. fc2gk
-				// is then filled by another handler, so the loop below pumps messages for up to 50
-				// × 100 ms = 5 s.
-				IAsyncResult Res = method.BeginInvoke(source, null, null);
-				method.EndInvoke(Res);
+				// Invoke runs GetJSResult on the window's thread, which owns the browser control, and
+				// waits for it. fc2gk is then filled by another handler, so the loop below pumps
+				// messages for up to 50 × 100 ms = 5 s.
+				Invoke(method, source);
 
 				for (tryCnt = 0; ((fc2gk == "" || fc2gk == null) && tryCnt < 50); tryCnt++) {
 					Application.DoEvents();

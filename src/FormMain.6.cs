@@ -314,6 +314,7 @@ namespace iTube
                     myProgExe = System.IO.Path.GetFileName(myProgExe);
                     System.Diagnostics.Process.Start(updaterExe, words[1] + ",Movie_DL4," + myProgExe);
                     Application.Exit();
+                    return;
 
                     Process p = new Process();
                     //起動するアプリケーションを設定
@@ -449,7 +450,7 @@ namespace iTube
         {
             this.toolStripProgressBar1.Visible = true;
             this.toolStripProgressBar1.Maximum = e.progressMax;
-            this.toolStripProgressBar1.Value = e.progress;
+            this.toolStripProgressBar1.Value = Math.Max(0, Math.Min(e.progress, e.progressMax));
             if (this.toolStripProgressBar1.Value == 0)
             {
                 toolStripProgressBar1.Visible = false;

@@ -228,7 +228,12 @@ namespace iTube
                 string pattern = "#RESULT_START#([a-zA-Z0-9]*)#RESULT_FINISH#";
                 Match match = Regex.Match(innerText, pattern, RegexOptions.Compiled);
                 fc2gk = match.Groups[1].ToString();
-                webBrowserJS.DocumentText = "";
+                // Cleared once the key is read: the blank page completes too, and with fc2gk still
+                // empty it would be read and cleared again without end.
+                if (fc2gk != "")
+                {
+                    webBrowserJS.DocumentText = "";
+                }
             }
         }
 
