@@ -239,7 +239,7 @@ namespace iTube
             videoTitle = videoTitle.Replace('/', '-');
             videoTitle = videoTitle.Replace('*', '-');
             videoTitle = videoTitle.Replace('?', '-');
-            videoTitle = videoTitle.Replace("&quot;", "-");
+            videoTitle = videoTitle.Replace("&quot_", "-");
             videoTitle = videoTitle.Replace('<', '-');
             videoTitle = videoTitle.Replace('>', '-');
             videoTitle = videoTitle.Replace('|', '-');
@@ -299,6 +299,8 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
+                cntned = false;
+                return "error";
             }
             try
             {
@@ -307,6 +309,8 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
+                cntned = false;
+                return "error";
             }
 
             Stream sr = mrHttpWebResponse.GetResponseStream();
@@ -376,7 +380,7 @@ namespace iTube
             videoTitle = videoTitle.Replace('/', '-');
             videoTitle = videoTitle.Replace('*', '-');
             videoTitle = videoTitle.Replace('?', '-');
-            videoTitle = videoTitle.Replace("&quot;", "-");
+            videoTitle = videoTitle.Replace("&quot_", "-");
             videoTitle = videoTitle.Replace('<', '-');
             videoTitle = videoTitle.Replace('>', '-');
             videoTitle = videoTitle.Replace('|', '-');
@@ -422,6 +426,8 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
+                cntned = false;
+                return "error";
             }
             try
             {
@@ -430,6 +436,8 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
+                cntned = false;
+                return "error";
             }
 
 
@@ -595,7 +603,7 @@ namespace iTube
                     strTitle = strTitle.Replace('/', '-');
                     strTitle = strTitle.Replace('*', '-');
                     strTitle = strTitle.Replace('?', '-');
-                    strTitle = strTitle.Replace("&quot;", "-");
+                    strTitle = strTitle.Replace("&quot_", "-");
                     strTitle = strTitle.Replace('<', '-');
                     strTitle = strTitle.Replace('>', '-');
                     strTitle = strTitle.Replace('|', '-');
@@ -885,7 +893,7 @@ namespace iTube
             videoTitle = videoTitle.Replace('/', '-');
             videoTitle = videoTitle.Replace('*', '-');
             videoTitle = videoTitle.Replace('?', '-');
-            videoTitle = videoTitle.Replace("&quot;", "-");
+            videoTitle = videoTitle.Replace("&quot_", "-");
             videoTitle = videoTitle.Replace('<', '-');
             videoTitle = videoTitle.Replace('>', '-');
             videoTitle = videoTitle.Replace('|', '-');

@@ -60,7 +60,7 @@ namespace iTube
 				FileTitle = FileTitle.Replace('/', '-');
 				FileTitle = FileTitle.Replace('*', '-');
 				FileTitle = FileTitle.Replace('?', '-');
-				FileTitle = FileTitle.Replace("&quot;", "-");
+				FileTitle = FileTitle.Replace("&quot_", "-");
 				FileTitle = FileTitle.Replace('<', '-');
 				FileTitle = FileTitle.Replace('>', '-');
 				FileTitle = FileTitle.Replace('|', '-');
@@ -122,8 +122,11 @@ namespace iTube
 					waitLettingMessagesThrough(5000);
 				}
 				// If no link answered, this returns the literal "error" instead of a title, and
-				// nothing is downloaded.
-				if(!pdflg) return "error";
+				// nothing is downloaded; cntned is cleared so that the caller drops the job.
+				if(!pdflg) {
+					cntned = false;
+					return "error";
+				}
 
 				lblStatus.Text = m_ResourceManager.GetString("Downloading");
 
@@ -148,6 +151,7 @@ namespace iTube
 				lblStatus.Text = m_ResourceManager.GetString("Downloaded");
 			}catch(Exception e) {
 				MessageBox.Show(e.ToString());
+				cntned = false;
 			}
 			return FileTitle;
 		}
@@ -290,7 +294,7 @@ namespace iTube
 			FileTitle = FileTitle.Replace('/', '-');
 			FileTitle = FileTitle.Replace('*', '-');
 			FileTitle = FileTitle.Replace('?', '-');
-			FileTitle = FileTitle.Replace("&quot;", "-");
+			FileTitle = FileTitle.Replace("&quot_", "-");
 			FileTitle = FileTitle.Replace('<', '-');
 			FileTitle = FileTitle.Replace('>', '-');
 			FileTitle = FileTitle.Replace('|', '-');
@@ -431,12 +435,14 @@ namespace iTube
 
 					} catch(Exception e) {
 						MessageBox.Show(e.ToString());
+						cntned = false;
 					}
 					// This runs even when the download above failed and showed a message.
 					lblStatus.Text = m_ResourceManager.GetString("Downloaded");
 				}
 				} catch(Exception e) {
 					MessageBox.Show(e.ToString());
+					cntned = false;
 				}
 				return FileTitle;
 		}

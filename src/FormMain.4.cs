@@ -114,9 +114,7 @@ namespace iTube
             // The filter is added only when hanten_check is "0"; any other value adds nothing.
             if (hanten_check == "0")       //上下反転する場合
             {
-                // hflip mirrors left to right, not top to bottom, whatever the setting's label
-                // says.
-                vf = " -vf \"hflip\" ";
+                vf = " -vf \"vflip\" ";
             }
             else
             {

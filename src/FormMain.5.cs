@@ -185,10 +185,9 @@ namespace iTube
 		private string MakeCell(string s)
 		{
 			// CSV quoting: inner double quotes are doubled first, and the cell is wrapped in
-			// quotes only when it then contains a quote. Commas or line breaks alone do not
-			// trigger quoting.
+			// quotes when it then contains a quote, a comma or a line break.
 			s = s.Replace("\"", "\"\"");
-			if (Regex.IsMatch(s, "\""))
+			if (Regex.IsMatch(s, "[\",\r\n]"))
 			{
 				s = "\"" + s + "\"";
 			}
