@@ -522,6 +522,7 @@ namespace iTube
                     else
                     {
                         bRet = false;
+                        cntned = false;
                         break;
                     }
                 }
@@ -1011,6 +1012,8 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
+                cntned = false;
+                return "error";
             }
 
             

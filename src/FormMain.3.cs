@@ -671,10 +671,10 @@ namespace iTube
 				int prog = 0;
 				// The non-short-circuit "|" reads a line even after the process has exited, so
 				// buffered output is drained. str_buf can be null while the process is still
-				// running, and the Regex calls then throw, which ends the loop through the empty
-				// catch.
+				// running; the loop then waits for it to exit.
 				while (((str_buf = sr.ReadLine()) != null) | !process.HasExited) {
 					if (!cntned) return;
+					if (str_buf == null) continue;
 
 					//開始時間を取得
 					if (firstTime) {
@@ -690,9 +690,9 @@ namespace iTube
 					//処理時間を取得して進捗状況表示
 					match = Regex.Match(str_buf, @"time=\s*(\d+)", RegexOptions.Compiled);
 					if (match.Success) {
-						// A time= value above Maximum throws, which silently ends progress
-						// reporting.
-						progressBar.Value = int.Parse(match.Groups[1].Value);
+						// A time= value above Maximum (a source whose length is unknown or
+						// shorter) fills the bar.
+						progressBar.Value = Math.Min(int.Parse(match.Groups[1].Value), progressBar.Maximum);
 					}
 
 					if (progressBar.Value > 0 && progressBar.Maximum > 0) {

@@ -50,6 +50,7 @@ namespace iTube
             {
                 System.Windows.Forms.MessageBox.Show("既に起動しています。");
                 Application.Exit();
+                return;
             }
             #endregion
 
@@ -813,7 +814,7 @@ namespace iTube
                 IniFileHandler.WritePrivateProfileString("general", "vcodec", vcodec_check, DocPath + "settings.ini");
                 IniFileHandler.WritePrivateProfileString("general", "hanten", hanten_check, DocPath + "settings.ini");
 
-                if (f_id != f_iold && f_pw != f_pold)
+                if (f_id != f_iold || f_pw != f_pold)
                 {
                     string Response = txtURL.Text;
                     if (f_id != "" && f_pw != "")
@@ -886,7 +887,7 @@ namespace iTube
                     fc2Login(f_id, f_pw);
 
                     //ログインするURLを頭に入れる
-                    axWebBrowser1.Navigate("https://secure.id.fc2.com/?done=video&amp;switch_language=ja");
+                    axWebBrowser1.Navigate("https://secure.id.fc2.com/?done=video&switch_language=ja");
 
                     DateTime dt2 = System.DateTime.Now;
                     while (axWebBrowser1.Busy || axWebBrowser1.ReadyState != SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE)
