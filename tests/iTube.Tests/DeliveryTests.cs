@@ -154,9 +154,10 @@ namespace iTube.Tests
                 Environment.SetEnvironmentVariable("MTP_DEVICE", mtp);
                 Ui.AnswerMessage(text => { });
                 // Google Video keeps the space in "Sample Clip": the helper gets the path as one argument.
-                Ui.Queue(form, "http://video.google.com/videoplay?docid=clip240", "toolStripMenuItem5");
+                string spaced = "http://video.google.com/videoplay?docid=clip240";
+                Ui.Queue(form, spaced, "toolStripMenuItem5");
                 Assert.Equal("480x320 5s", SiteStandIn.Probe(Path.Combine(mtp, "Sample Clip.mp4")));
-                Ui.Queue(form, "http://video.google.com/videoplay?docid=clip240", "toolStripMenuItem19");
+                Ui.Queue(form, spaced, "toolStripMenuItem19");
                 Assert.Equal("mp3", Format(Path.Combine(mtp, "Sample Clip.mp3")));
 
                 Environment.SetEnvironmentVariable("MTP_DEVICE", mtp + "-unplugged");
