@@ -187,7 +187,7 @@ namespace iTube
             // 
             btnGetMovie.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             btnGetMovie.Image = (System.Drawing.Image)resources.GetObject("btnGetMovie.Image");
-            btnGetMovie.Location = new System.Drawing.Point(MOV_CONVERT_TYPE_MP3_TO_ANDROID, 38);
+            btnGetMovie.Location = new System.Drawing.Point(12, 38);
             btnGetMovie.Name = "btnGetMovie";
             btnGetMovie.Size = new System.Drawing.Size(57, 43);
             btnGetMovie.TabIndex = 1;
@@ -210,9 +210,9 @@ namespace iTube
             // label1
             // 
             label1.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            label1.Location = new System.Drawing.Point(258, MOV_CONVERT_TYPE_MP3_TO_FILE);
+            label1.Location = new System.Drawing.Point(258, 11);
             label1.Name = "label1";
-            label1.Size = new System.Drawing.Size(27, MOV_CONVERT_TYPE_MP4_CONVERT);
+            label1.Size = new System.Drawing.Size(27, 14);
             label1.TabIndex = 2;
             label1.Text = "URL:";
             // 
@@ -222,14 +222,14 @@ namespace iTube
             | System.Windows.Forms.AnchorStyles.Right)));
             progressBar.Location = new System.Drawing.Point(138, 41);
             progressBar.Name = "progressBar";
-            progressBar.Size = new System.Drawing.Size(848, MOV_CONVERT_TYPE_MP3_TO_ITUNES);
+            progressBar.Size = new System.Drawing.Size(848, 10);
             progressBar.TabIndex = 3;
             // 
             // lblStatus
             // 
             lblStatus.Location = new System.Drawing.Point(233, 61);
             lblStatus.Name = "lblStatus";
-            lblStatus.Size = new System.Drawing.Size(464, MOV_CONVERT_TYPE_MP1_CONVERT);
+            lblStatus.Size = new System.Drawing.Size(464, 15);
             lblStatus.TabIndex = 4;
             // 
             // process
@@ -343,11 +343,11 @@ namespace iTube
             | System.Windows.Forms.AnchorStyles.Right)));
             webBrowser2.IsWebBrowserContextMenuEnabled = false;
             webBrowser2.Location = new System.Drawing.Point(9, 90);
-            webBrowser2.MinimumSize = new System.Drawing.Size(20, MOV_CONVERT_TYPE_MP3_TO_ITUNES);
+            webBrowser2.MinimumSize = new System.Drawing.Size(20, 10);
             webBrowser2.Name = "webBrowser2";
             webBrowser2.ScrollBarsEnabled = false;
             webBrowser2.Size = new System.Drawing.Size(974, 17);
-            webBrowser2.TabIndex = MOV_CONVERT_TYPE_MP4_CONVERT;
+            webBrowser2.TabIndex = 14;
             webBrowser2.TabStop = false;
             webBrowser2.Url = new System.Uri("http://www.vendor.example/liveupdate/uPod/mv_dl4/info_trial.html", System.UriKind.Absolute);
             webBrowser2.WebBrowserShortcutsEnabled = false;
@@ -370,7 +370,7 @@ namespace iTube
             panel1.Location = new System.Drawing.Point(0, 34);
             panel1.Name = "panel1";
             panel1.Size = new System.Drawing.Size(992, 1);
-            panel1.TabIndex = MOV_CONVERT_TYPE_MP1_CONVERT;
+            panel1.TabIndex = 15;
             // 
             // BtnHome
             // 
@@ -378,7 +378,7 @@ namespace iTube
             BtnHome.Location = new System.Drawing.Point(210, 4);
             BtnHome.Name = "BtnHome";
             BtnHome.Size = new System.Drawing.Size(30, 26);
-            BtnHome.TabIndex = MOV_CONVERT_TYPE_MP4_CONVERT;
+            BtnHome.TabIndex = 14;
             BtnHome.TabStop = false;
             toolTip1.SetToolTip(BtnHome, "トップページに戻ります。");
             BtnHome.UseVisualStyleBackColor = true;
@@ -390,7 +390,7 @@ namespace iTube
             BtnStop.Location = new System.Drawing.Point(138, 4);
             BtnStop.Name = "BtnStop";
             BtnStop.Size = new System.Drawing.Size(30, 26);
-            BtnStop.TabIndex = MOV_CONVERT_TYPE_MP3_TO_PSP;
+            BtnStop.TabIndex = 13;
             BtnStop.TabStop = false;
             toolTip1.SetToolTip(BtnStop, "ページの読み込みを中止します。");
             BtnStop.UseVisualStyleBackColor = true;
@@ -401,10 +401,10 @@ namespace iTube
             BtnPrev.AccessibleDescription = "";
             BtnPrev.Enabled = false;
             BtnPrev.Image = (System.Drawing.Image)resources.GetObject("BtnPrev.Image");
-            BtnPrev.Location = new System.Drawing.Point(MOV_CONVERT_TYPE_MP3_TO_ANDROID, 4);
+            BtnPrev.Location = new System.Drawing.Point(12, 4);
             BtnPrev.Name = "BtnPrev";
             BtnPrev.Size = new System.Drawing.Size(57, 26);
-            BtnPrev.TabIndex = MOV_CONVERT_TYPE_MP3_TO_ANDROID;
+            BtnPrev.TabIndex = 12;
             BtnPrev.TabStop = false;
             BtnPrev.Text = " 戻る";
             BtnPrev.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -421,7 +421,7 @@ namespace iTube
             BtnNext.Location = new System.Drawing.Point(75, 4);
             BtnNext.Name = "BtnNext";
             BtnNext.Size = new System.Drawing.Size(57, 26);
-            BtnNext.TabIndex = MOV_CONVERT_TYPE_MP3_TO_ITUNES;
+            BtnNext.TabIndex = 10;
             BtnNext.TabStop = false;
             BtnNext.Text = "進む";
             BtnNext.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -513,7 +513,7 @@ namespace iTube
             // BtnLogDelete
             // 
             BtnLogDelete.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
-            BtnLogDelete.Location = new System.Drawing.Point(8, MOV_CONVERT_TYPE_MP3_TO_ITUNES);
+            BtnLogDelete.Location = new System.Drawing.Point(8, 10);
             BtnLogDelete.Name = "BtnLogDelete";
             BtnLogDelete.Size = new System.Drawing.Size(102, 23);
             BtnLogDelete.TabIndex = 4;
@@ -528,7 +528,7 @@ namespace iTube
             statusStrip1.Location = new System.Drawing.Point(0, 644);
             statusStrip1.Name = "statusStrip1";
             statusStrip1.Size = new System.Drawing.Size(992, 22);
-            statusStrip1.TabIndex = MOV_CONVERT_TYPE_MP3_TO_FILE;
+            statusStrip1.TabIndex = 11;
             statusStrip1.Text = "statusStrip1";
             // 
             // toolStripStatusLabel2
@@ -558,7 +558,7 @@ namespace iTube
             panel5.Margin = new System.Windows.Forms.Padding(0);
             panel5.Name = "panel5";
             panel5.Size = new System.Drawing.Size(984, 499);
-            panel5.TabIndex = MOV_CONVERT_TYPE_MP3_TO_ANDROID;
+            panel5.TabIndex = 12;
             // 
             // webBrowserFc2
             // 
@@ -590,7 +590,7 @@ namespace iTube
             axWebBrowser1.Margin = new System.Windows.Forms.Padding(0);
             axWebBrowser1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axWebBrowser1.OcxState")));
             axWebBrowser1.Size = new System.Drawing.Size(984, 499);
-            axWebBrowser1.TabIndex = MOV_CONVERT_TYPE_MP3_TO_FILE;
+            axWebBrowser1.TabIndex = 11;
             axWebBrowser1.TabStop = false;
             axWebBrowser1.CommandStateChange += new AxSHDocVw.DWebBrowserEvents2_CommandStateChangeEventHandler(axWebBrowser1_CommandStateChange);
             axWebBrowser1.BeforeNavigate2 += new AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2EventHandler(axWebBrowser1_BeforeNavigate2);
@@ -614,7 +614,7 @@ namespace iTube
             tabControl1.SelectedIndex = 0;
             tabControl1.Size = new System.Drawing.Size(992, 508);
             tabControl1.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
-            tabControl1.TabIndex = MOV_CONVERT_TYPE_MP3_TO_PSP;
+            tabControl1.TabIndex = 13;
             tabControl1.SelectedIndexChanged += new System.EventHandler(tabControl1_SelectedIndexChanged);
             // 
             // tabPage1
@@ -706,7 +706,7 @@ namespace iTube
             splitter1.MinimumSize = new System.Drawing.Size(0, 5);
             splitter1.MinSize = 180;
             splitter1.Name = "splitter1";
-            splitter1.Size = new System.Drawing.Size(984, MOV_CONVERT_TYPE_MP3_TO_ITUNES);
+            splitter1.Size = new System.Drawing.Size(984, 10);
             splitter1.TabIndex = 1;
             splitter1.TabStop = false;
             // 
@@ -1726,7 +1726,7 @@ namespace iTube
             // 
             // FormMain
             // 
-            AutoScaleBaseSize = new System.Drawing.Size(5, MOV_CONVERT_TYPE_MP3_TO_ANDROID);
+            AutoScaleBaseSize = new System.Drawing.Size(5, 12);
             ClientSize = new System.Drawing.Size(992, 666);
             Controls.Add(tabControl1);
             Controls.Add(statusStrip1);

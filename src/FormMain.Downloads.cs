@@ -324,7 +324,7 @@ namespace iTube
 
 
             //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
-            byte[] bytes = new byte[INTERNET_COOKIE_HTTPONLY];
+            byte[] bytes = new byte[8192];
             int length;
             while (cntned)
             {
@@ -454,7 +454,7 @@ namespace iTube
             progressBar.Maximum = (int)mrHttpWebResponse.ContentLength;
 
             //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
-            byte[] bytes = new byte[INTERNET_COOKIE_HTTPONLY];
+            byte[] bytes = new byte[8192];
             int length;
             while (cntned)
             {
@@ -785,7 +785,7 @@ namespace iTube
 
 
                 //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
-                byte[] bytes = new byte[INTERNET_COOKIE_HTTPONLY];
+                byte[] bytes = new byte[8192];
                 int length;
                 while (cntned)
                 {
@@ -986,7 +986,7 @@ namespace iTube
                 progressBar.Maximum = (int)mrHTTPWebRequest2.ContentLength;
 
                 //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
-                byte[] bytes = new byte[INTERNET_COOKIE_HTTPONLY];
+                byte[] bytes = new byte[8192];
                 int length;
                 while (cntned)
                 {
