@@ -208,7 +208,7 @@ namespace iTube
 		/// columns after the label (site, mode, path, usage, aspect, quality) are stored as strings
 		/// in this order.
 		/// </summary>
-		private void AddList(string url,int site,int mode,string filepath,int usage,int asspect,int quality)
+		private void AddList(string url,int site,int mode,string filepath,int usage,int aspect,int quality)
 		{
 			ListViewItem lvItem = new ListViewItem(url, site);
 			switch (mode)
@@ -248,7 +248,7 @@ namespace iTube
 			lvItem.SubItems.Add(mode.ToString());
 			lvItem.SubItems.Add(filepath);
 			lvItem.SubItems.Add(usage.ToString());
-			lvItem.SubItems.Add(asspect.ToString());
+			lvItem.SubItems.Add(aspect.ToString());
 			lvItem.SubItems.Add(quality.ToString());
 
 			listViewList.BeginUpdate();
@@ -439,7 +439,7 @@ namespace iTube
 			string makeid = "";
 			string fileName = "";
 			int usage = 0;
-			int asspect = 0;
+			int aspect = 0;
 			int quality = 0;
 			int convertType = 0;
 			int dialogIndex=0;
@@ -527,9 +527,9 @@ namespace iTube
 
 			usage = MakeID2Usage(makeid);
 			quality = MakeID2Quality(makeid);
-			asspect = MakeID2Asspect(makeid);
+			aspect = MakeID2Aspect(makeid);
 			convertType = MakeID2ConvertType(makeid,dialogIndex);
-			AddList(url, DLSite, convertType, fileName, usage, asspect, quality);
+			AddList(url, DLSite, convertType, fileName, usage, aspect, quality);
 			// The worker is started only when this job is the sole queue entry. Otherwise a worker
 			// is assumed to be running already, and starting another would process the same queue
 			// twice.
@@ -546,7 +546,7 @@ namespace iTube
 			string makeid = "";
 			string fileName = "";
 			int usage = 0;
-			int asspect = 0;
+			int aspect = 0;
 			int quality = 0;
 			int convertType = 0;
 			if (!url.ToLower().StartsWith("https://") && !url.ToLower().StartsWith("http://"))
@@ -586,10 +586,10 @@ namespace iTube
 
 			usage = MakeID2Usage(makeid);
 			quality = MakeID2Quality(makeid);
-			asspect = MakeID2Asspect(makeid);
+			aspect = MakeID2Aspect(makeid);
 			// -1 selects the make-id-only branch of MakeID2ConvertType.
 			convertType = MakeID2ConvertType(makeid,-1);
-			AddList(url, DLSite, convertType, fileName, usage, asspect, quality);
+			AddList(url, DLSite, convertType, fileName, usage, aspect, quality);
 			if (listViewList.Items.Count == 1)
 			{
 				doConvertDelegate c = new doConvertDelegate(doConvert);
@@ -615,7 +615,7 @@ namespace iTube
 			}
 			return 0;
 		}
-		private int MakeID2Asspect(string makeid)
+		private int MakeID2Aspect(string makeid)
 		{
 			// Even make-ids give aspect 0 and odd ones give 1, e.g. "40" gives 0 and "41" gives 1.
 			// A non-numeric Tag throws FormatException.

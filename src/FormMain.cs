@@ -159,8 +159,8 @@ namespace iTube
         /// Aspect ratio codes are 0 for 4:3 and 1 for 16:9. They are independent of the quality and
         /// device codes, which reuse the same small numbers.
         /// </summary>
-        private const int ASSPECT_4_3 = 0; // アスペクト比　4対3
-        private const int ASSPECT_16_9 = 1; // アスペクト比　16対9 
+        private const int ASPECT_4_3 = 0; // アスペクト比　4対3
+        private const int ASPECT_16_9 = 1; // アスペクト比　16対9 
         /// <summary>
         /// Target device codes run from 0 to 8 with no gaps or repeats. Each device must keep a
         /// distinct value.
