@@ -42,34 +42,34 @@ namespace iTube
             // Sub-item 5 picks the device family for the frame size and sub-item 6 picks 4:3 (0)
             // or 16:9 (1). Any other value leaves screen_size empty, so the encoder keeps the
             // source size.
-            if (int.Parse(listViewList.Items[0].SubItems[5].Text) == 0)//ipodの場合
+            if (int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_IPOD)
             {
                 // The 16:9 sizes keep the width and shrink the height by 9/16 of it per 4:3 width
                 // step, for example 320x240 becomes 320x180.
-                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 0)//4:3
+                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_4_3)//4:3
                 { screen_size = " -s 320x240 "; }
-                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 1) //16:9
+                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_16_9) //16:9
                 { screen_size = " -s 320x180 "; }
             }
-            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == 1 || int.Parse(listViewList.Items[0].SubItems[5].Text) == 4) //iphone 3G(S) iphoneの場合
+            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_IPHONE || int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_ANDROID_S)
             {
-                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 0) //4:3
+                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_4_3) //4:3
                 { screen_size = " -s 480x320 "; }
-                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 1) //16:9
+                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_16_9) //16:9
                 { screen_size = " -s 480x270 "; }
             }
-            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == 3 || int.Parse(listViewList.Items[0].SubItems[5].Text) == 5) //iphone 4 iphone4sの場合
+            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_IPAD || int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_ANDROID_T)
             {
                 // Only this family changes size with the codec choice: MPEG4 keeps the smaller
                 // 480-wide frame, while H.264 uses 1024x768 or 1024x576.
-                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 0)     //4:3
+                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_4_3)     //4:3
                 {
                     if (vcodec_check == "0") //MPEG4
                     { screen_size = " -s 480x320 "; }
                     else //H.264
                     { screen_size = " -s 1024x768 "; }
                 }
-                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 1)    //16:9
+                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_16_9)    //16:9
                 {
                     if (vcodec_check == "0") //MPEG4
                     { screen_size = " -s 480x270 "; }
@@ -77,30 +77,30 @@ namespace iTube
                     { screen_size = " -s 1024x576 "; }
                 }
             }
-            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == 6) //psp go
+            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_PSP)
             {
                 // These 4:3 sizes are not themselves 4:3 (368x272, 720x544), so -aspect 4:3 is
                 // added to keep the picture from being stretched on playback.
-                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 0)//4:3
+                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_4_3)//4:3
                 { screen_size = " -s 368x272 -aspect 4:3 "; }
-                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 1) //16:9
+                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_16_9) //16:9
                 { screen_size = " -s 480x270 "; }
             }
-            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == 7) //psp 3000 の場合
+            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_VITA)
             {
-                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 0)//4:3
+                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_4_3)//4:3
                 { screen_size = " -s 720x544 -aspect 4:3 "; }
-                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 1) //16:9
+                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_16_9) //16:9
                 { screen_size = " -s 960x544 "; }
             }
-            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == 8) //psp 2000以前 の場合
+            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_WALKMAN)
             {
-                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 0)//4:3
+                if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_4_3)//4:3
                 { screen_size = " -s 320x240 -aspect 4:3 "; }
-                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == 1) //16:9
+                else if (int.Parse(listViewList.Items[0].SubItems[6].Text) == ASPECT_16_9) //16:9
                 { screen_size = " -s 320x180 "; }
             }
-            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == 2) //wm
+            else if (int.Parse(listViewList.Items[0].SubItems[5].Text) == MOV_FOR_PC)
             {
 
                 // A single space instead of a size option, so the encoder keeps the source frame
@@ -173,7 +173,7 @@ namespace iTube
             string bitrate = " -b 1500k ";
 
             // Only the exact value 1 raises the bitrate; every other value keeps 1500k.
-            if (i_url_hiqual == 1)
+            if (i_url_hiqual == MOV_QUALITY_HIGH)
             {
                 bitrate = " -b 3000k ";
             }
@@ -196,29 +196,29 @@ namespace iTube
                 switch (int.Parse(listViewList.Items[0].SubItems[2].Text))
                 {
 
-                    //スター
+                    //YouTube
                     case 0:
                         // This type and the default use only the last path segment of the URL,
                         // with a leading slash, as the request key.
                         strRequest = getFLVRequest("/" + arrURI[arrURI.Length - 1], i_url_hiqual);
                         break;
 
-                    //グリー
+                    //Google Video
                     case 1:
                         strRequest = getGFLVRequest(sUrl);
                         break;
 
-                    //Soup//
+                    //ニコニコ動画
                     case 2:
                         strRequest = getSFLVRequest(sUrl);
                         break;
 
-                    //有料
+                    //Dailymotion
                     case 4:
                         strRequest = getDFLVRequest(sUrl, i_url_hiqual);
                         break;
 
-                    //UP2U
+                    //USTREAM
                     case 5:
                         strRequest = getUFLVRequest(sUrl);
                         break;
@@ -283,19 +283,11 @@ namespace iTube
                 switch (int.Parse(listViewList.Items[0].SubItems[3].Text))
                 {
 
-                    //ipod
-                    //iphone 3G(S)
-                    //psp 2000
-                    //psp 3000
-                    //psp go
-                    //wm
-                    //ipad
-                    //ipod nano*
-                    case 0:
-                    case 1:
-                    case 6:
-                    case 7:
-                    case 9:
+                    case MOV_CONVERT_TYPE_MP4_TO_ITUNES:
+                    case MOV_CONVERT_TYPE_MP4_TO_FILE:
+                    case MOV_CONVERT_TYPE_MP4_TO_ANDROID:
+                    case MOV_CONVERT_TYPE_MP4_TO_PSP:
+                    case MOV_CONVERT_TYPE_MP4_TO_WALKMAN:
                         if (vcodec_check == "0") //MEPG4を使用する場合
                         {
                             // Every encoder command writes next to the source by adding an
@@ -320,8 +312,7 @@ namespace iTube
 
                         break;
 
-                    //ケータイ
-                    case 2:
+                    case MOV_CONVERT_TYPE_MP1:
                         this.process.StartInfo.Arguments = " -y -i \"" + FLVPath + "\" -t 5 -r 30 -acodec libmp3lame "
                         + screen_size
                         + vnum
@@ -330,8 +321,7 @@ namespace iTube
                         + " \"" + this.FLVPath + ".mpg" + "\"";
                         break;
 
-                    //iLife
-                    case 3:
+                    case MOV_CONVERT_TYPE_MOV:
                         this.process.StartInfo.Arguments = " -y -i \"" + FLVPath + "\" -t 5 -r 30 -acodec aac -strict experimental "
                         + screen_size
                         + vnum
@@ -340,9 +330,7 @@ namespace iTube
                         + " \"" + this.FLVPath + ".mov" + "\"";
                         break;
 
-                    //XBOX
-                    //PS3
-                    case 14:
+                    case MOV_CONVERT_TYPE_MP4_CONVERT:
                         // These types send no -s option, so the console formats keep the source
                         // frame size.
                         if (vcodec_check == "0") //MEPG4を使用する場合
@@ -363,8 +351,7 @@ namespace iTube
                         }
                         break;
 
-                    //Wii
-                    case 15:
+                    case MOV_CONVERT_TYPE_MP1_CONVERT:
                         this.process.StartInfo.Arguments = " -y -i \"" + FLVPath + "\" -t 5 -r 30 -acodec libmp3lame "
                         + vnum
                         + vf
@@ -372,8 +359,7 @@ namespace iTube
                         + " \"" + this.FLVPath + ".mpg" + "\"";
                         break;
 
-                    //ケータイ（映像なし）
-                    case 16:
+                    case MOV_CONVERT_TYPE_MOV_CONVERT:
                         this.process.StartInfo.Arguments = " -y -i \"" + FLVPath + "\" -t 5 -r 30 -acodec aac -strict experimental "
                         + vnum
                         + vf
@@ -384,11 +370,9 @@ namespace iTube
                     // The mp3 types convert audio only, at 128k and 44100 Hz, and still get vnum
                     // and vf.
                     case MOV_CONVERT_TYPE_MP3_TO_ITUNES:
-                    //ipod_nano（映像なし）
-                    //Android
-                    case 11:
-                    case 12:
-                    case 13:
+                    case MOV_CONVERT_TYPE_MP3_TO_FILE:
+                    case MOV_CONVERT_TYPE_MP3_TO_ANDROID:
+                    case MOV_CONVERT_TYPE_MP3_TO_PSP:
                         //コンバートオプションを設定
                         this.process.StartInfo.Arguments = " -y -i \"" + FLVPath + "\" -t 5 -ab 128k "
                         + vnum
@@ -397,14 +381,13 @@ namespace iTube
                         break;
 
                     // Types 4, 5 and 8 set no arguments and are kept from starting the encoder.
-                    case 4:
+                    case MOV_CONVERT_TYPE_NO_CONVERT:
                         break;
 
-                    case 5:
+                    case MOV_NOCONVERT_TO_ITUNES:
                         break;
 
-                    //機能紹介
-                    case 8:
+                    case MOV_NOCONVERT_TO_ANDROID:
                         break;
 
                     default:
@@ -420,7 +403,7 @@ namespace iTube
                 }
 
                 //変換を開始
-                if (int.Parse(listViewList.Items[0].SubItems[3].Text) != 4 & int.Parse(listViewList.Items[0].SubItems[3].Text) != 5 & int.Parse(listViewList.Items[0].SubItems[3].Text) != 8)
+                if (int.Parse(listViewList.Items[0].SubItems[3].Text) != MOV_CONVERT_TYPE_NO_CONVERT & int.Parse(listViewList.Items[0].SubItems[3].Text) != MOV_NOCONVERT_TO_ITUNES & int.Parse(listViewList.Items[0].SubItems[3].Text) != MOV_NOCONVERT_TO_ANDROID)
                 {
                     this.process.Start();
                     // readStdOut is relied on to block until the encoder is done, since the
@@ -468,7 +451,7 @@ namespace iTube
             {
 
                 //iTunes
-                case 0:
+                case MOV_CONVERT_TYPE_MP4_TO_ITUNES:
 
                     //ファイル名がかぶらないように修正
                     while (System.IO.File.Exists(itunes_pass + strRequest + ".mp4"))
@@ -505,8 +488,8 @@ namespace iTube
                     this.Focus();
                     break;
 
-                //PSP 3000 2000と転送
-                case 7:
+                //PSP転送
+                case MOV_CONVERT_TYPE_MP4_TO_PSP:
 
                     //PSPが接続されているかチェック
                     strTemp = getPspMovDirPath();
@@ -574,7 +557,7 @@ namespace iTube
                     break;
 
                 //Walkman
-                case 9:
+                case MOV_CONVERT_TYPE_MP4_TO_WALKMAN:
 
                     //Walkmanが接続されているかチェック
                     strTemp = getWmMovDirPath();
@@ -638,7 +621,7 @@ namespace iTube
                     this.Focus();
                     break;
 
-                case 13: //PSP GO の場合
+                case MOV_CONVERT_TYPE_MP3_TO_PSP: //PSPの音楽
                     //PSPが接続されているかチェック
                     strTemp = getPspMusicDirPath();
 
@@ -684,11 +667,11 @@ namespace iTube
                     this.Focus();
                     break;
 
-                case 8: //Android（変換なし）: the download goes the way of type 6's converted file
+                case MOV_NOCONVERT_TO_ANDROID: //Android（変換なし）: the download goes the way of type 6's converted file
                     File.Move(FLVPath, FLVPath + ".mp4");
-                    goto case 6;
+                    goto case MOV_CONVERT_TYPE_MP4_TO_ANDROID;
 
-                case 6: //ipad
+                case MOV_CONVERT_TYPE_MP4_TO_ANDROID: //android
                     // MtpCheck starts at 1. If a drive-letter folder exists the external
                     // enumerator is skipped, MtpCheck stays 1, and the file is moved to that
                     // folder instead of being sent over MTP.
@@ -743,7 +726,7 @@ namespace iTube
                     this.Focus();
                     break;
 
-                case 12: //android
+                case MOV_CONVERT_TYPE_MP3_TO_ANDROID: //androidの音楽
                     MtpCheck = 1;
                     if (getAndMovDirPath() == "" && getAndMusicDirPath() == "")
                     {
@@ -821,8 +804,8 @@ namespace iTube
                     this.Focus();
                     break;
 
-                //iTunes登録
-                case 5:
+                //iTunes登録（変換なし）
+                case MOV_NOCONVERT_TO_ITUNES:
                     // If the target already exists it is removed first. When DelFile returns "NG"
                     // the job ends showing "Done" without writing the file and without adding a
                     // log entry.
@@ -916,8 +899,8 @@ namespace iTube
                     break;
 
                 //ビデオファイルの場合
-                case 1:
-                case 14:
+                case MOV_CONVERT_TYPE_MP4_TO_FILE:
+                case MOV_CONVERT_TYPE_MP4_CONVERT:
                     if (System.IO.File.Exists(listViewList.Items[0].SubItems[4].Text))
                     {
                         if (DelFile(listViewList.Items[0].SubItems[4].Text) == "NG")
@@ -956,7 +939,7 @@ namespace iTube
                     break;
 
                 //音楽ファイルの場合
-                case 11:
+                case MOV_CONVERT_TYPE_MP3_TO_FILE:
                     if (System.IO.File.Exists(listViewList.Items[0].SubItems[4].Text))
                     {
                         if (DelFile(listViewList.Items[0].SubItems[4].Text) == "NG")
@@ -994,9 +977,9 @@ namespace iTube
                     lblStatus.Text = this.m_ResourceManager.GetString("Done");
                     break;
 
-                //Wii ビデオファイルの場合
-                case 2:
-                case 15:
+                //MPEGファイルの場合
+                case MOV_CONVERT_TYPE_MP1:
+                case MOV_CONVERT_TYPE_MP1_CONVERT:
                     if (System.IO.File.Exists(listViewList.Items[0].SubItems[4].Text))
                     {
                         if (DelFile(listViewList.Items[0].SubItems[4].Text) == "NG")
@@ -1034,9 +1017,9 @@ namespace iTube
                     lblStatus.Text = this.m_ResourceManager.GetString("Done");
                     break;
 
-                //ケータイビデオファイルの場合
-                case 3:
-                case 16:
+                //MOVファイルの場合
+                case MOV_CONVERT_TYPE_MOV:
+                case MOV_CONVERT_TYPE_MOV_CONVERT:
                     if (System.IO.File.Exists(listViewList.Items[0].SubItems[4].Text))
                     {
                         if (DelFile(listViewList.Items[0].SubItems[4].Text) == "NG")
@@ -1074,8 +1057,8 @@ namespace iTube
                     lblStatus.Text = this.m_ResourceManager.GetString("Done");
                     break;
 
-                //機能紹介ファイルの場合
-                case 4:
+                //変換なしファイルの場合
+                case MOV_CONVERT_TYPE_NO_CONVERT:
 
                     if (System.IO.File.Exists(listViewList.Items[0].SubItems[4].Text))
                     {

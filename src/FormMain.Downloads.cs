@@ -514,10 +514,10 @@ namespace iTube
                 retryCnt++;
                 if (retryCnt == 30)
                 {
-                    if (movQuality == 1)
+                    if (movQuality == MOV_QUALITY_HIGH)
                     {
                         retryCnt = 1;
-                        movQuality = 0;
+                        movQuality = MOV_QUALITY_STANDARD;
                     }
                     else
                     {
@@ -663,7 +663,7 @@ namespace iTube
                         gurl = mr.Groups[0].ToString();
                         ss1 = gurl;
 
-                        if (movQuality == 1)
+                        if (movQuality == MOV_QUALITY_HIGH)
                         {
                             if (HasString(gurl, "itag=37"))
                             {
@@ -709,7 +709,7 @@ namespace iTube
                     }
 
                     //高画質ダウンロードか？
-                    if (movQuality == 1)
+                    if (movQuality == MOV_QUALITY_HIGH)
                     {
                         bDownloadFmt22 = true;
                         try

@@ -213,31 +213,31 @@ namespace iTube
 			ListViewItem lvItem = new ListViewItem(url, site);
 			switch (mode)
 			{
-				case 0:
-				case 5:
-				case 10:
+				case MOV_CONVERT_TYPE_MP4_TO_ITUNES:
+				case MOV_NOCONVERT_TO_ITUNES:
+				case MOV_CONVERT_TYPE_MP3_TO_ITUNES:
 					lvItem.SubItems.Add("iTunes へインポート");
 					break;
-				case 6:
-				case 8:
-				case 12:
+				case MOV_CONVERT_TYPE_MP4_TO_ANDROID:
+				case MOV_NOCONVERT_TO_ANDROID:
+				case MOV_CONVERT_TYPE_MP3_TO_ANDROID:
 					lvItem.SubItems.Add("Android へ転送");
 					break;
-				case 7:
-				case 13:
+				case MOV_CONVERT_TYPE_MP4_TO_PSP:
+				case MOV_CONVERT_TYPE_MP3_TO_PSP:
 					lvItem.SubItems.Add("PSP へ転送");
 					break;
-				case 9:
+				case MOV_CONVERT_TYPE_MP4_TO_WALKMAN:
 					lvItem.SubItems.Add("WALKMAN へ転送");
 					break;
-				case 1:
-				case 2:
-				case 3:
-				case 4:
-				case 11:
-				case 14:
-				case 15:
-				case 16:
+				case MOV_CONVERT_TYPE_MP4_TO_FILE:
+				case MOV_CONVERT_TYPE_MP1:
+				case MOV_CONVERT_TYPE_MOV:
+				case MOV_CONVERT_TYPE_NO_CONVERT:
+				case MOV_CONVERT_TYPE_MP3_TO_FILE:
+				case MOV_CONVERT_TYPE_MP4_CONVERT:
+				case MOV_CONVERT_TYPE_MP1_CONVERT:
+				case MOV_CONVERT_TYPE_MOV_CONVERT:
 					lvItem.SubItems.Add("ファイルに保存");
 					break;
 				default:
@@ -505,13 +505,13 @@ namespace iTube
 				// Maps the save dialog's filter position to a conversion type; the last filter and
 				// any other position map to 16.
 				if (saveFileDialog3.FilterIndex == 1) {
-					dialogIndex = 4;
+					dialogIndex = MOV_CONVERT_TYPE_NO_CONVERT;
 				} else if (saveFileDialog3.FilterIndex == 2) {
 					dialogIndex = MOV_CONVERT_TYPE_MP4_CONVERT;
 				} else if (saveFileDialog3.FilterIndex == 3) {
 					dialogIndex = MOV_CONVERT_TYPE_MP1_CONVERT;
 				} else {
-					dialogIndex = 16;
+					dialogIndex = MOV_CONVERT_TYPE_MOV_CONVERT;
 				}
 			}
 			else
@@ -606,14 +606,14 @@ namespace iTube
 				makeid.Equals("190") || makeid.Equals("191") || makeid.Equals("220") || makeid.Equals("221") || makeid.Equals("240") || makeid.Equals("241") ||
 				makeid.Equals("251") || makeid.Equals("261") || makeid.Equals("270") || makeid.Equals("271") )
 			{
-				return 1;
+				return MOV_QUALITY_HIGH;
 			}
 			else if (makeid.Equals("10") || makeid.Equals("11") || makeid.Equals("30") || makeid.Equals("31") || makeid.Equals("50") || makeid.Equals("70") || makeid.Equals("80") ||
 			 		 makeid.Equals("100") || makeid.Equals("101"))
 			{
-				return 0;
+				return MOV_QUALITY_STANDARD;
 			}
-			return 0;
+			return MOV_QUALITY_STANDARD;
 		}
 		private int MakeID2Aspect(string makeid)
 		{
@@ -621,9 +621,9 @@ namespace iTube
 			// A non-numeric Tag throws FormatException.
 			if (int.Parse(makeid) % 2 == 0)
 			{
-				return 0;
+				return ASPECT_4_3;
 			}
-			return 1;
+			return ASPECT_16_9;
 		}
 		/// <summary>
 		/// Groups make-ids by target device. Ids not listed, such as the mp3 ids
@@ -633,44 +633,44 @@ namespace iTube
 		{
 			if (makeid.Equals("10") || makeid.Equals("11") || makeid.Equals("20") || makeid.Equals("21"))
 			{
-				return 0;
+				return MOV_FOR_IPOD;
 			}
 			else if (makeid.Equals("30") || makeid.Equals("31") || makeid.Equals("40") || makeid.Equals("41") || makeid.Equals("120"))
 			{
-				return 1;
+				return MOV_FOR_IPHONE;
 			}
 			else if (makeid.Equals("90") || makeid.Equals("91") || makeid.Equals("100") || makeid.Equals("101")
 				|| makeid.Equals("140"))
 			{
-				return 3;
+				return MOV_FOR_IPAD;
 			}
 			else if (makeid.Equals("50") || makeid.Equals("60"))
 			{
-				return 2;
+				return MOV_FOR_PC;
 			}
 			else if (makeid.Equals("150") || makeid.Equals("151") || makeid.Equals("160") || makeid.Equals("161")
 				|| makeid.Equals("170"))
 			{
-				return 4;
+				return MOV_FOR_ANDROID_S;
 			}
 			else if (makeid.Equals("180") || makeid.Equals("181") || makeid.Equals("190") || makeid.Equals("191")
 				|| makeid.Equals("200"))
 			{
-				return 5;
+				return MOV_FOR_ANDROID_T;
 			}
 			else if (makeid.Equals("210") || makeid.Equals("211") || makeid.Equals("220") || makeid.Equals("221"))
 			{
-				return 6;
+				return MOV_FOR_PSP;
 			}
 			else if (makeid.Equals("230") || makeid.Equals("231") || makeid.Equals("240") || makeid.Equals("241"))
 			{
-				return 7;
+				return MOV_FOR_VITA;
 			}
 			else if (makeid.Equals("270") || makeid.Equals("271") || makeid.Equals("280") || makeid.Equals("281"))
 			{
-				return 8;
+				return MOV_FOR_WALKMAN;
 			}
-			return 0;
+			return MOV_FOR_IPOD;
 		}
 		
 		//基本はdialogIndexだけどmakeidでなんとかしなきゃならん
@@ -695,26 +695,26 @@ namespace iTube
 				}
 				else if (makeid.Equals("120") || makeid.Equals("140"))
 				{
-					return 5;
+					return MOV_NOCONVERT_TO_ITUNES;
 				}
 				else if (makeid.Equals("170") || makeid.Equals("200"))
 				{
-					return 8;
+					return MOV_NOCONVERT_TO_ANDROID;
 				}
 				else if (makeid.Equals("150")	 || makeid.Equals("151")     || makeid.Equals("160") || makeid.Equals("161")
 					|| makeid.Equals("180")   || makeid.Equals("181")     || makeid.Equals("190")   || makeid.Equals("191"))
 				{
-					return 6;
+					return MOV_CONVERT_TYPE_MP4_TO_ANDROID;
 				}
 				else if (makeid.Equals("210")	 || makeid.Equals("211")   || makeid.Equals("220")	 || makeid.Equals("221"))
 				{
-					return 7;
+					return MOV_CONVERT_TYPE_MP4_TO_PSP;
 				}
 				else if (makeid.Equals("270") || makeid.Equals("271") || makeid.Equals("280") || makeid.Equals("281"))
 				{
-					return 9;
+					return MOV_CONVERT_TYPE_MP4_TO_WALKMAN;
 				}
-				return 0;
+				return MOV_CONVERT_TYPE_MP4_TO_ITUNES;
 			}
 			else
 			{
