@@ -487,7 +487,7 @@ namespace iTube
             Stream requestStream;
             HttpWebRequest mrHTTPWebRequest;
             byte[] loginData;
-            HttpWebResponse mrHTTPWebRequest2;
+            HttpWebResponse mrHTTPWebResponse;
             StreamReader mrStreamReader;
             String strSource;
             String strTitle = "";
@@ -500,8 +500,8 @@ namespace iTube
             //コンテンツページの取得
             mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create("http://www.youtube.com" + pageURL);
             mrHTTPWebRequest.Method = "GET";
-            mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
-            mrStreamReader = new StreamReader(mrHTTPWebRequest2.GetResponseStream());
+            mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+            mrStreamReader = new StreamReader(mrHTTPWebResponse.GetResponseStream());
             strSource = mrStreamReader.ReadToEnd();
 
             while (true)
@@ -534,8 +534,8 @@ namespace iTube
                     {
                         mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create("http://www.youtube.com" + pageURL);
                         mrHTTPWebRequest.Method = "GET";
-                        mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
-                        mrStreamReader = new StreamReader(mrHTTPWebRequest2.GetResponseStream());
+                        mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                        mrStreamReader = new StreamReader(mrHTTPWebResponse.GetResponseStream());
                         strSource = mrStreamReader.ReadToEnd();
                     }
 
@@ -555,9 +555,9 @@ namespace iTube
                         requestStream = mrHTTPWebRequest.GetRequestStream();
                         requestStream.Write(loginData, 0, loginData.Length);
                         requestStream.Close();
-                        mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
-                        cookies = mrHTTPWebRequest2.Cookies;
-                        mrStreamReader = new StreamReader(mrHTTPWebRequest2.GetResponseStream());
+                        mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                        cookies = mrHTTPWebResponse.Cookies;
+                        mrStreamReader = new StreamReader(mrHTTPWebResponse.GetResponseStream());
                         strSource = mrStreamReader.ReadToEnd();
 
                         lblStatus.Text = m_ResourceManager.GetString("MatureContentConfirming");
@@ -575,9 +575,9 @@ namespace iTube
                         requestStream = mrHTTPWebRequest.GetRequestStream();
                         requestStream.Write(loginData, 0, loginData.Length);
                         requestStream.Close();
-                        mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
-                        cookies.Add(mrHTTPWebRequest2.Cookies);
-                        mrStreamReader = new StreamReader(mrHTTPWebRequest2.GetResponseStream());
+                        mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                        cookies.Add(mrHTTPWebResponse.Cookies);
+                        mrStreamReader = new StreamReader(mrHTTPWebResponse.GetResponseStream());
                         strSource = mrStreamReader.ReadToEnd();
                     }
 
@@ -646,9 +646,9 @@ namespace iTube
                     //strTmpのURLの分解と各URLの取得
                     String ss1 = "";
                     String gurl = "";
+                    String high_fmt37 = "";
                     String high_fmt22 = "";
-                    String high_fmt18 = "";
-                    String normal_low_fmt34 = "";
+                    String normal_low_fmt18 = "";
                     String normal_fmt35 = "";
                     String normal_fmt34 = "";
                     String normal_low_fmt05 = "";
@@ -667,11 +667,11 @@ namespace iTube
                         {
                             if (HasString(gurl, "itag=37"))
                             {
-                                high_fmt22 = YouTubeUrlDelete(gurl);
+                                high_fmt37 = YouTubeUrlDelete(gurl);
                             }
                             if (HasString(gurl, "itag=22"))
                             {
-                                high_fmt18 = YouTubeUrlDelete(gurl);
+                                high_fmt22 = YouTubeUrlDelete(gurl);
                             }
                         }
                         else
@@ -686,7 +686,7 @@ namespace iTube
                             }
                             if (HasString(gurl, "itag=18"))
                             {
-                                normal_low_fmt34 = YouTubeUrlDelete(gurl);
+                                normal_low_fmt18 = YouTubeUrlDelete(gurl);
                             }
                             if (HasString(gurl, "itag=5"))
                             {
@@ -714,14 +714,14 @@ namespace iTube
                         bDownloadFmt22 = true;
                         try
                         {
-                            mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(high_fmt22);
-                            mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                            mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(high_fmt37);
+                            mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                         }
                         catch (System.Exception e)
                         {
                             waitLettingMessagesThrough(2000);
-                            mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(high_fmt18);
-                            mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                            mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(high_fmt22);
+                            mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                         }
                     }
                     //通常画質、低画質ダウンロード
@@ -733,7 +733,7 @@ namespace iTube
                         {
                             waitLettingMessagesThrough(2000);
                             mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_fmt35);
-                            mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                            mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                         }
                         catch (System.Exception e)
                         {
@@ -741,21 +741,21 @@ namespace iTube
                             {
                                 waitLettingMessagesThrough(2000);
                                 mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_fmt34);
-                                mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                                mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                             }
                             catch (System.Exception e1)
                             {
                                 try
                                 {
                                     waitLettingMessagesThrough(2000);
-                                    mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_low_fmt34);
-                                    mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                                    mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_low_fmt18);
+                                    mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                                 }
                                 catch (System.Exception e2)
                                 {
                                     waitLettingMessagesThrough(2000);
                                     mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(normal_low_fmt05);
-                                    mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                                    mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                                 }
                             }
                         }
@@ -774,14 +774,14 @@ namespace iTube
 
             if (bRet)
             {
-                Stream sr = mrHTTPWebRequest2.GetResponseStream();
+                Stream sr = mrHTTPWebResponse.GetResponseStream();
 
                 FLVPath = System.IO.Path.GetTempFileName();
                 //*.flvファイルを保存する準備をする
                 Stream output = File.OpenWrite(FLVPath);
 
                 //プログレスバーを設定する
-                progressBar.Maximum = (int) Math.Truncate((decimal) ((mrHTTPWebRequest2.ContentLength) / 1000));
+                progressBar.Maximum = (int) Math.Truncate((decimal) ((mrHTTPWebResponse.ContentLength) / 1000));
 
 
                 //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
@@ -856,7 +856,7 @@ namespace iTube
         private string getDFLVRequest(string pageURL, int movQuality)
         {
             HttpWebRequest mrHTTPWebRequest;
-            HttpWebResponse mrHTTPWebRequest2;
+            HttpWebResponse mrHTTPWebResponse;
             StreamReader mrStreamReader;
             String strSource;
             String strTitle = "";
@@ -873,10 +873,10 @@ namespace iTube
             mrHTTPWebRequest.Method = "GET";
 
             //レスポンスを取得
-            mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+            mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
 
             //レスポンスのストリームバッファを一気に読み込む
-            mrStreamReader = new StreamReader(mrHTTPWebRequest2.GetResponseStream());
+            mrStreamReader = new StreamReader(mrHTTPWebResponse.GetResponseStream());
             strSource = mrStreamReader.ReadToEnd();
 
 
@@ -925,8 +925,8 @@ namespace iTube
                 mrHTTPWebRequest.CookieContainer = mycc;
                 mrHTTPWebRequest.UserAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 2.0.50727)";
                 mrHTTPWebRequest.Method = "GET";
-                mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
-                mrStreamReader = new StreamReader(mrHTTPWebRequest2.GetResponseStream());
+                mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                mrStreamReader = new StreamReader(mrHTTPWebResponse.GetResponseStream());
                 strSource = mrStreamReader.ReadToEnd();
 
                 mrTargetEncoding = System.Text.Encoding.GetEncoding("shift_jis");
@@ -972,10 +972,10 @@ namespace iTube
 
                 mrHTTPWebRequest = (HttpWebRequest)HttpWebRequest.Create(videoID);
                 mrHTTPWebRequest.CookieContainer = mycc;
-                mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
                 lblStatus.Text = m_ResourceManager.GetString("Downloading");
 
-                Stream sr = mrHTTPWebRequest2.GetResponseStream();
+                Stream sr = mrHTTPWebResponse.GetResponseStream();
 
                 FLVPath = System.IO.Path.GetTempFileName();
 
@@ -983,7 +983,7 @@ namespace iTube
                 Stream output = File.OpenWrite(FLVPath);
 
                 //プログレスバーを設定する
-                progressBar.Maximum = (int)mrHTTPWebRequest2.ContentLength;
+                progressBar.Maximum = (int)mrHTTPWebResponse.ContentLength;
 
                 //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
                 byte[] bytes = new byte[8192];
@@ -1019,7 +1019,7 @@ namespace iTube
             
             try
             {
-                mrHTTPWebRequest2 = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
+                mrHTTPWebResponse = (HttpWebResponse)mrHTTPWebRequest.GetResponse();
             }
             catch (System.Exception excep)
             {
