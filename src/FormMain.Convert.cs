@@ -274,7 +274,7 @@ namespace iTube
             try
             {
                 lblStatus.Text = this.m_ResourceManager.GetString("StartingConversion");
-                progressBar.Maximum = (int)Math.Truncate((decimal)(new FileInfo(FLVPath).Length / 1000L));
+                progressBar.Maximum = (int)(new FileInfo(FLVPath).Length / 1000L);
                 progressBar.Value = 0;
 
                 // Sub-item 3 is the output type. It decides both the encoder arguments here and

@@ -250,10 +250,7 @@ namespace iTube
 
             mr = Regex.Match(pageURL, "watch/(.+?)$", RegexOptions.Compiled);
             strSourceVideoID = mr.Groups[1].ToString();
-            string tmpID = strSourceVideoID;
-            string[] nicoID;
-            nicoID = tmpID.Split('?');
-            strSourceVideoID = nicoID[0];
+            strSourceVideoID = strSourceVideoID.Split('?')[0];
 
 
             mrHttpWebRequest = (HttpWebRequest)HttpWebRequest.Create("http://www.nicovideo.jp/api/getflv?v=" + strSourceVideoID );
@@ -273,8 +270,7 @@ namespace iTube
             string[] src;
             string tmpVideoUrl;
 
-            string tmpSource = strSource;
-            src = tmpSource.Split('&');
+            src = strSource.Split('&');
             try
             {
                 mr = Regex.Match(src[1], "l=(\\d+?)$", RegexOptions.Compiled);
@@ -781,7 +777,7 @@ namespace iTube
                 Stream output = File.OpenWrite(FLVPath);
 
                 //プログレスバーを設定する
-                progressBar.Maximum = (int) Math.Truncate((decimal) ((mrHTTPWebResponse.ContentLength) / 1000));
+                progressBar.Maximum = (int)(mrHTTPWebResponse.ContentLength / 1000);
 
 
                 //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
@@ -790,7 +786,7 @@ namespace iTube
                 while (cntned)
                 {
                     length = sr.Read(bytes, 0, bytes.Length);
-                    progressBar.Value = progressBar.Value + + (int) Math.Truncate((decimal) ((length) / 1000));
+                    progressBar.Value = progressBar.Value + length / 1000;
                     if (length <= 0)
                     {
                         break;
@@ -942,27 +938,27 @@ namespace iTube
 
                 mr = Regex.Match(strSource, "http://www.dailymotion.com/cdn/H264-1920.*?}", RegexOptions.Compiled);
                 videoID = mr.Groups[0].ToString();
-                videoID = videoID.Replace("}", "").ToString();
+                videoID = videoID.Replace("}", "");
                 if (videoID == "" || videoID == "null")
                 {
                     mr = Regex.Match(strSource, "http://www.dailymotion.com/cdn/H264-1280.*?}", RegexOptions.Compiled);
                     videoID = mr.Groups[0].ToString();
-                    videoID = videoID.Replace("}", "").ToString();
+                    videoID = videoID.Replace("}", "");
                     if (videoID == "" || videoID == "null")
                     {
                         mr = Regex.Match(strSource, "http://www.dailymotion.com/cdn/H264-848.*?}", RegexOptions.Compiled);
                         videoID = mr.Groups[0].ToString();
-                        videoID = videoID.Replace("}", "").ToString();
+                        videoID = videoID.Replace("}", "");
                         if (videoID == "" || videoID == "null")
                         {
                             mr = Regex.Match(strSource, "http://www.dailymotion.com/cdn/H264-512.*?}", RegexOptions.Compiled);
                             videoID = mr.Groups[0].ToString();
-                            videoID = videoID.Replace("}", "").ToString();
+                            videoID = videoID.Replace("}", "");
                             if (videoID == "" || videoID == "null")
                             {
                                 mr = Regex.Match(strSource, "http://www.dailymotion.com/cdn/H264-320.*?}", RegexOptions.Compiled);
                                 videoID = mr.Groups[0].ToString();
-                                videoID = videoID.Replace("}", "").ToString();
+                                videoID = videoID.Replace("}", "");
                             }
                         }
                     }

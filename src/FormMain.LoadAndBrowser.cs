@@ -278,9 +278,7 @@ namespace iTube
             {
                 res = (HttpWebResponse)req.GetResponse();
                 sr = new StreamReader(res.GetResponseStream());
-                string OKString;
-                OKString = sr.ReadToEnd();
-                DataArrayYt(OKString);
+                DataArrayYt(sr.ReadToEnd());
             }
             catch
             {
@@ -343,9 +341,7 @@ namespace iTube
                 return;
             }
 
-            string Response = axWebBrowser1.LocationURL;
-
-            txtURL.Text = Response;
+            txtURL.Text = axWebBrowser1.LocationURL;
 
         }
 
@@ -816,7 +812,6 @@ namespace iTube
 
                 if (f_id != f_iold || f_pw != f_pold)
                 {
-                    string Response = txtURL.Text;
                     if (f_id != "" && f_pw != "")
                     {
                         fc2logflg = true;

@@ -107,18 +107,17 @@ namespace iTube
         /// </summary>
         private void fc2cookie()
         {
-            int num = 5;
             WebBrowserFlg = true;
             webBrowserFc2.Navigate("http://video.fc2.com/payment_register");
             DateTime now = DateTime.Now;
             // webBrowser1_DocumentCompleted clears WebBrowserFlg. The loop also stops once the
-            // elapsed seconds exceed num, so a page that never completes does not hang the UI
+            // elapsed seconds exceed 5, so a page that never completes does not hang the UI
             // thread.
             while (WebBrowserFlg)
             {
                 Thread.Sleep(100);
                 TimeSpan timeSpan = DateTime.Now - now;
-                if (timeSpan.Seconds > num)
+                if (timeSpan.Seconds > 5)
                 {
                     break;
                 }
@@ -134,7 +133,7 @@ namespace iTube
             {
                 Thread.Sleep(100);
                 TimeSpan timeSpan = DateTime.Now - now;
-                if (timeSpan.Seconds > num)
+                if (timeSpan.Seconds > 5)
                 {
                     break;
                 }
@@ -149,7 +148,6 @@ namespace iTube
 
         private void fc2Login(string mail, string password)
         {
-            int num = 30;
             // If either credential is empty, nothing is posted.
             if (mail == "" || password == "")
             {
@@ -162,13 +160,12 @@ namespace iTube
             object postData = Encoding.UTF8.GetBytes(s);
             axWebBrowser1.Navigate2(ref url, ref empty, ref empty, ref postData, ref o);
             DateTime now = DateTime.Now;
-            // Pumps messages until the login page is idle and complete, or the seconds exceed num
-            // (30).
+            // Pumps messages until the login page is idle and complete, or the seconds exceed 30.
             while (axWebBrowser1.Busy || axWebBrowser1.ReadyState != tagREADYSTATE.READYSTATE_COMPLETE)
             {
                 Thread.Sleep(100);
                 TimeSpan timeSpan = DateTime.Now - now;
-                if (timeSpan.Seconds > num)
+                if (timeSpan.Seconds > 30)
                 {
                     break;
                 }
@@ -256,13 +253,13 @@ namespace iTube
             {
                 if (FC2PayFlg)
                 {
-                    string innerHtml = webBrowserFc2.Document.Body.OuterHtml.ToString();
+                    string innerHtml = webBrowserFc2.Document.Body.OuterHtml;
                     // If the text is absent, Groups[0] is an empty string. An empty fc2mem then
                     // disables the high-quality menu items in btnGetMusic_Click.
                     Match match = Regex.Match(innerHtml, "有料会員として.*登録されています", RegexOptions.Compiled);
                     fc2mem = match.Groups[0].ToString();
                 }
-                DownUrl_FC2 = webBrowserFc2.Document.Body.OuterHtml.ToString();
+                DownUrl_FC2 = webBrowserFc2.Document.Body.OuterHtml;
             }
             // Set for every URL, which releases the wait loops in fc2cookie.
             WebBrowserFlg = false;

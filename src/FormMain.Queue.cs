@@ -492,7 +492,7 @@ namespace iTube
 					DLSite = -1;
 					return;
 				}
-				fileName = saveFileDialog2.FileName.ToString();
+				fileName = saveFileDialog2.FileName;
 				dialogIndex = saveFileDialog2.FilterIndex;
 			}
 			else if (makeid.Equals("50") || makeid.Equals("60")) {
@@ -501,7 +501,7 @@ namespace iTube
 					DLSite = -1;
 					return;
 				}
-				fileName = saveFileDialog3.FileName.ToString();
+				fileName = saveFileDialog3.FileName;
 				// Maps the save dialog's filter position to a conversion type; the last filter and
 				// any other position map to 16.
 				if (saveFileDialog3.FilterIndex == 1) {
@@ -521,7 +521,7 @@ namespace iTube
 					DLSite = -1;
 					return;
 				}
-				fileName = saveFileDialog1.FileName.ToString();
+				fileName = saveFileDialog1.FileName;
 				dialogIndex = saveFileDialog1.FilterIndex;
 			}
 

@@ -74,7 +74,7 @@ namespace iTube
 				//動画imgファイル名の獲得
 				m = Regex.Match(src, "video/picture/(.+?),", RegexOptions.Compiled);
 				string vid = m.Groups[1].ToString();
-				vid = vid.Replace("\\","").ToString();
+				vid = vid.Replace("\\","");
 				string url="";
 				int i = 30;
 				pdflg=false;
