@@ -195,7 +195,7 @@ namespace iTube
             btnGetMovie.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             btnGetMovie.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             toolTip1.SetToolTip(btnGetMovie, "現在のページの動画を取得します。");
-            btnGetMovie.Click += new System.EventHandler(button1_Click);
+            btnGetMovie.Click += new System.EventHandler(btnGetMovie_Click);
             // 
             // txtURL
             // 
@@ -568,7 +568,7 @@ namespace iTube
             webBrowserFc2.Size = new System.Drawing.Size(505, 239);
             webBrowserFc2.TabIndex = 22;
             webBrowserFc2.Visible = false;
-            webBrowserFc2.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(webBrowser1_DocumentCompleted);
+            webBrowserFc2.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(webBrowserFc2_DocumentCompleted);
             webBrowserFc2.Navigated += new System.Windows.Forms.WebBrowserNavigatedEventHandler(webBrowserFc2_Navigated);
             // 
             // webBrowserJS

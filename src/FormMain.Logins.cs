@@ -110,7 +110,7 @@ namespace iTube
             WebBrowserFlg = true;
             webBrowserFc2.Navigate("http://video.fc2.com/payment_register");
             DateTime now = DateTime.Now;
-            // webBrowser1_DocumentCompleted clears WebBrowserFlg. The loop also stops once the
+            // webBrowserFc2_DocumentCompleted clears WebBrowserFlg. The loop also stops once the
             // elapsed seconds exceed 5, so a page that never completes does not hang the UI
             // thread.
             while (WebBrowserFlg)
@@ -153,12 +153,12 @@ namespace iTube
             {
                 return;
             }
-            string s = "mode=login&email=" + System.Web.HttpUtility.UrlEncode(mail) + "&password=" + System.Web.HttpUtility.UrlEncode(password) + "&Submit= 送 信 ";
+            string body = "mode=login&email=" + System.Web.HttpUtility.UrlEncode(mail) + "&password=" + System.Web.HttpUtility.UrlEncode(password) + "&Submit= 送 信 ";
             object empty = "";
             object url = "https://secure.id.fc2.com/index.php";
-            object o = "Content-Type: application/x-www-form-urlencoded\r\n";
-            object postData = Encoding.UTF8.GetBytes(s);
-            axWebBrowser1.Navigate2(ref url, ref empty, ref empty, ref postData, ref o);
+            object headers = "Content-Type: application/x-www-form-urlencoded\r\n";
+            object postData = Encoding.UTF8.GetBytes(body);
+            axWebBrowser1.Navigate2(ref url, ref empty, ref empty, ref postData, ref headers);
             DateTime now = DateTime.Now;
             // Pumps messages until the login page is idle and complete, or the seconds exceed 30.
             while (axWebBrowser1.Busy || axWebBrowser1.ReadyState != tagREADYSTATE.READYSTATE_COMPLETE)
@@ -181,11 +181,11 @@ namespace iTube
             {
                 basevalue += etcword;
             }
-            object obj = Encoding.UTF8.GetBytes(basevalue);
+            object postData = Encoding.UTF8.GetBytes(basevalue);
             object url = "https://secure.nicovideo.jp/secure/login.php";
-            object o = "Content-Type: application/x-www-form-urlencoded\r\n";
+            object headers = "Content-Type: application/x-www-form-urlencoded\r\n";
             object empty = "";
-            axWebBrowser1.Navigate2(ref url, ref empty, ref empty, ref obj, ref o);
+            axWebBrowser1.Navigate2(ref url, ref empty, ref empty, ref postData, ref headers);
         }
 
         private void dailymotionのTOPToolStripMenuItem_Click(object sender, EventArgs e)
@@ -246,17 +246,17 @@ namespace iTube
         {
         }
 
-        private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void webBrowserFc2_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             // The host can never be at index 0 because the URL starts with its scheme.
             if (e.Url.ToString().IndexOf("video.fc2.com") > 0)
             {
                 if (FC2PayFlg)
                 {
-                    string innerHtml = webBrowserFc2.Document.Body.OuterHtml;
+                    string outerHtml = webBrowserFc2.Document.Body.OuterHtml;
                     // If the text is absent, Groups[0] is an empty string. An empty fc2mem then
                     // disables the high-quality menu items in btnGetMusic_Click.
-                    Match match = Regex.Match(innerHtml, "有料会員として.*登録されています", RegexOptions.Compiled);
+                    Match match = Regex.Match(outerHtml, "有料会員として.*登録されています", RegexOptions.Compiled);
                     fc2mem = match.Groups[0].ToString();
                 }
                 DownUrl_FC2 = webBrowserFc2.Document.Body.OuterHtml;

@@ -257,7 +257,7 @@ namespace iTube
 		}
 		
 		// ファイル保存
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnGetMovie_Click(object sender, System.EventArgs e)
 		{
 			// Moves focus to the browser before the context menu is shown.
 			axWebBrowser1.Focus();
