@@ -573,11 +573,11 @@ namespace iTube
 
 
             int Image = listViewList.SelectedItems[0].ImageIndex;
-            string AfterUrl = listViewList.SelectedItems[0].Text;
-            string Title = listViewList.SelectedItems[0].SubItems[0].Text;
-            string VideoLength = listViewList.SelectedItems[0].SubItems[1].Text;
-            string Status = listViewList.SelectedItems[0].SubItems[2].Text;
-            string Hlsflg = listViewList.SelectedItems[0].SubItems[3].Text;
+            string Url = listViewList.SelectedItems[0].Text;
+            string UrlCell = listViewList.SelectedItems[0].SubItems[0].Text;
+            string Target = listViewList.SelectedItems[0].SubItems[1].Text;
+            string Site = listViewList.SelectedItems[0].SubItems[2].Text;
+            string ConvertType = listViewList.SelectedItems[0].SubItems[3].Text;
 
             listViewList.BeginUpdate();
 
@@ -589,11 +589,11 @@ namespace iTube
             listViewList.Items[listViewList.SelectedItems[0].Index].SubItems[3].Text = listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[3].Text;
 
             listViewList.Items[listViewList.SelectedItems[0].Index - 1].ImageIndex = Image;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].Text = AfterUrl;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[0].Text = Title;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[1].Text = VideoLength;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[2].Text = Status;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[3].Text = Hlsflg;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].Text = Url;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[0].Text = UrlCell;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[1].Text = Target;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[2].Text = Site;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[3].Text = ConvertType;
             for (int k = 4; k < listViewList.Items[selectIndex].SubItems.Count; k++)
             {
                 string Job = listViewList.Items[selectIndex].SubItems[k].Text;
@@ -625,11 +625,11 @@ namespace iTube
             int selectIndex = listViewList.SelectedItems[0].Index;
 
             int Image = listViewList.SelectedItems[0].ImageIndex;
-            string AfterUrl = listViewList.SelectedItems[0].Text;
-            string Title = listViewList.SelectedItems[0].SubItems[0].Text;
-            string VideoLength = listViewList.SelectedItems[0].SubItems[1].Text;
-            string Status = listViewList.SelectedItems[0].SubItems[2].Text;
-            string Hlsflg = listViewList.SelectedItems[0].SubItems[3].Text;
+            string Url = listViewList.SelectedItems[0].Text;
+            string UrlCell = listViewList.SelectedItems[0].SubItems[0].Text;
+            string Target = listViewList.SelectedItems[0].SubItems[1].Text;
+            string Site = listViewList.SelectedItems[0].SubItems[2].Text;
+            string ConvertType = listViewList.SelectedItems[0].SubItems[3].Text;
 
             listViewList.BeginUpdate();
 
@@ -641,11 +641,11 @@ namespace iTube
             listViewList.Items[listViewList.SelectedItems[0].Index].SubItems[3].Text = listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[3].Text;
 
             listViewList.Items[listViewList.SelectedItems[0].Index + 1].ImageIndex = Image;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].Text = AfterUrl;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[0].Text = Title;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[1].Text = VideoLength;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[2].Text = Status;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[3].Text = Hlsflg;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].Text = Url;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[0].Text = UrlCell;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[1].Text = Target;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[2].Text = Site;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[3].Text = ConvertType;
             for (int k = 4; k < listViewList.Items[selectIndex].SubItems.Count; k++)
             {
                 string Job = listViewList.Items[selectIndex].SubItems[k].Text;
