@@ -179,7 +179,7 @@ namespace iTube
             }
 
             //ダウンロード中画像の表示
-            cntned = true;
+            jobContinues = true;
             // The row is redrawn inside BeginUpdate/EndUpdate so the new colour and icon appear
             // together without flicker.
             listViewList.BeginUpdate();
@@ -233,9 +233,9 @@ namespace iTube
                         break;
                 }
 
-                // cntned was set to true just above, so it is false here only if something cleared
+                // jobContinues was set to true just above, so it is false here only if something cleared
                 // it during the download. In that case the job is dropped and the next one starts.
-                if (cntned == false)
+                if (jobContinues == false)
                 {
                     progressBar.Value = 0;
                     lblStatus.Text = "中止しました";
@@ -409,7 +409,7 @@ namespace iTube
                     // readStdOut is relied on to block until the encoder is done, since the
                     // delivery step below moves the output file right after it returns.
                     readStdOut();
-                    if (cntned == false)
+                    if (jobContinues == false)
                     {
                         if (this.process != null && this.process.HasExited == false)
                         {

@@ -208,7 +208,7 @@ namespace iTube
             if (retAuthStr[0] == "0")
             {
                 MessageBox.Show("ログインできませんでした。\nユーザーIDの設定が間違っているか、メンテナンス中の可能性があります。");
-                cntned = false;
+                jobContinues = false;
                 return "error";
             }
 
@@ -295,7 +295,7 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
-                cntned = false;
+                jobContinues = false;
                 return "error";
             }
             try
@@ -305,7 +305,7 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
-                cntned = false;
+                jobContinues = false;
                 return "error";
             }
 
@@ -322,7 +322,7 @@ namespace iTube
             //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
             byte[] bytes = new byte[8192];
             int length;
-            while (cntned)
+            while (jobContinues)
             {
                 length = sr.Read(bytes, 0, bytes.Length);
                 progressBar.Value = progressBar.Value + length;
@@ -409,7 +409,7 @@ namespace iTube
             if (!tmpVideoUrl.StartsWith("http://"))
             {
                 MessageBox.Show("動画の取得に失敗しました。\n\nダウンロードしようとしたページがGoogle Videoではない可能性があります。\n（Google Videoの検索結果にはGoogle Video以外の動画サイトも含まれています）\n\nまたはGoogle Videoの仕様変更があった可能性があります。");
-                cntned = false;
+                jobContinues = false;
                 return "error";
             }
 
@@ -422,7 +422,7 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
-                cntned = false;
+                jobContinues = false;
                 return "error";
             }
             try
@@ -432,7 +432,7 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
-                cntned = false;
+                jobContinues = false;
                 return "error";
             }
 
@@ -452,7 +452,7 @@ namespace iTube
             //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
             byte[] bytes = new byte[8192];
             int length;
-            while (cntned)
+            while (jobContinues)
             {
                 length = sr.Read(bytes, 0, bytes.Length);
                 progressBar.Value = progressBar.Value + length;
@@ -502,7 +502,7 @@ namespace iTube
 
             while (true)
             {
-                if (!cntned)
+                if (!jobContinues)
                 {
                     bRet = false;
                     break;
@@ -518,7 +518,7 @@ namespace iTube
                     else
                     {
                         bRet = false;
-                        cntned = false;
+                        jobContinues = false;
                         break;
                     }
                 }
@@ -783,7 +783,7 @@ namespace iTube
                 //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
                 byte[] bytes = new byte[8192];
                 int length;
-                while (cntned)
+                while (jobContinues)
                 {
                     length = sr.Read(bytes, 0, bytes.Length);
                     progressBar.Value = progressBar.Value + length / 1000;
@@ -984,7 +984,7 @@ namespace iTube
                 //*.flvファイルをインターネットから一定バイト数ずつ読み込んでハードディスクに書き込んでいく
                 byte[] bytes = new byte[8192];
                 int length;
-                while (cntned)
+                while (jobContinues)
                 {
                     length = sr.Read(bytes, 0, bytes.Length);
                     progressBar.Value = progressBar.Value + length;
@@ -1008,7 +1008,7 @@ namespace iTube
             catch (System.Exception excep)
             {
                 MessageBox.Show(excep.ToString());
-                cntned = false;
+                jobContinues = false;
                 return "error";
             }
 

@@ -554,7 +554,7 @@ namespace iTube
             {
                 downloadClient.CancelAsync();
             }
-            cntned = false;
+            jobContinues = false;
         }
 
         private void BtnUpItem_Click(object sender, EventArgs e)

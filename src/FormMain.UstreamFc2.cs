@@ -77,13 +77,13 @@ namespace iTube
 				vid = vid.Replace("\\","");
 				string url="";
 				int i = 30;
-				pdflg=false;
+				ustreamLinkFound=false;
 				//Ustream対策
 				url = getUstreamDownloadURL(videoID);
 				try {
 					httpReq = (HttpWebRequest)WebRequest.Create(url);
 					httpRes = (HttpWebResponse)httpReq.GetResponse();
-					pdflg = true;
+					ustreamLinkFound = true;
 				} catch(Exception) {
 					string key = "";
 					url = "http://api.ustream.tv/xml/video/" + videoID + "/getInfo?key="+key;
@@ -96,35 +96,35 @@ namespace iTube
 						url = rootNode.SelectSingleNode("results/liveHttpUrl").InnerText;
 						httpReq = (HttpWebRequest)WebRequest.Create(url);
 						httpRes = (HttpWebResponse)httpReq.GetResponse();
-						pdflg = true;
+						ustreamLinkFound = true;
 					}catch(Exception) {
-						pdflg = false;
+						ustreamLinkFound = false;
 					}
 				}
 				// Tries host slots 30 down to 01, pausing 5 seconds after each failure. This only
 				// runs when both the gateway link and the API link failed, so the worst case waits
 				// about 150 seconds, letting the window's messages through.
-				while((i!=0) && (!pdflg)) {
+				while((i!=0) && (!ustreamLinkFound)) {
 					try {
-						if(!pdflg){
+						if(!ustreamLinkFound){
 							// D2 keeps the slot two digits wide, so 5 becomes "05".
 							indec = string.Format("{0:D2}", i);
 							url = "http://im.77537263."+videoID+".vod.ustream.loris.llnwd.net/vodp"+indec+"/orig/"+vid+".flv";
 							httpReq = (HttpWebRequest)WebRequest.Create(url);
 							httpRes = (HttpWebResponse)httpReq.GetResponse();
-							pdflg = true;
+							ustreamLinkFound = true;
 						}
 						break;
 					} catch(Exception) {
-						pdflg = false;
+						ustreamLinkFound = false;
 					}
 					i--;
 					waitLettingMessagesThrough(5000);
 				}
 				// If no link answered, this returns the literal "error" instead of a title, and
-				// nothing is downloaded; cntned is cleared so that the caller drops the job.
-				if(!pdflg) {
-					cntned = false;
+				// nothing is downloaded; jobContinues is cleared so that the caller drops the job.
+				if(!ustreamLinkFound) {
+					jobContinues = false;
 					return "error";
 				}
 
@@ -136,10 +136,10 @@ namespace iTube
 				// Set value to ProgressBar
 				progressBar.Maximum = (int)httpRes.ContentLength;
 				byte[] buffer = new byte[8192];
-				while( cntned ) {
+				while( jobContinues ) {
 					int rbyte = rs.Read(buffer,0,buffer.Length);
 					// The bar is advanced before the end check, but on the last read rbyte is 0 so
-					// the value is unchanged. The loop also stops early when cntned is cleared.
+					// the value is unchanged. The loop also stops early when jobContinues is cleared.
 					progressBar.Value += rbyte;
 					if(rbyte<=0) break;
 					ws.Write(buffer,0,rbyte);
@@ -151,7 +151,7 @@ namespace iTube
 				lblStatus.Text = m_ResourceManager.GetString("Downloaded");
 			}catch(Exception e) {
 				MessageBox.Show(e.ToString());
-				cntned = false;
+				jobContinues = false;
 			}
 			return FileTitle;
 		}
@@ -400,10 +400,10 @@ namespace iTube
 					bDownloadFmt22=false;
 				}
 
-				// An empty or relative filepath means the info reply had no usable link. cntned is
+				// An empty or relative filepath means the info reply had no usable link. jobContinues is
 				// cleared so that later steps stop.
 				if (!r.StartsWith("http://")) {
-					 cntned = false;
+					 jobContinues = false;
 					 return "error";
 				} else {
 					try {
@@ -423,7 +423,7 @@ namespace iTube
 						progressBar.Maximum = (int)httpRes.ContentLength;
 						lblStatus.Text = m_ResourceManager.GetString("Downloading");
 						byte[] buffer = new byte[8192];
-						while( cntned ) {
+						while( jobContinues ) {
 							int rbyte = readStream.Read(buffer,0,buffer.Length);
 							progressBar.Value += rbyte;
 							if(rbyte<=0) break;
@@ -435,14 +435,14 @@ namespace iTube
 
 					} catch(Exception e) {
 						MessageBox.Show(e.ToString());
-						cntned = false;
+						jobContinues = false;
 					}
 					// This runs even when the download above failed and showed a message.
 					lblStatus.Text = m_ResourceManager.GetString("Downloaded");
 				}
 				} catch(Exception e) {
 					MessageBox.Show(e.ToString());
-					cntned = false;
+					jobContinues = false;
 				}
 				return FileTitle;
 		}
@@ -673,7 +673,7 @@ namespace iTube
 				// buffered output is drained. str_buf can be null while the process is still
 				// running; the loop then waits for it to exit.
 				while (((str_buf = sr.ReadLine()) != null) | !process.HasExited) {
-					if (!cntned) return;
+					if (!jobContinues) return;
 					if (str_buf == null) continue;
 
 					//開始時間を取得

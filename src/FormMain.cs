@@ -116,9 +116,9 @@ namespace iTube
         /// </summary>
         private bool fc2logout;
         /// <summary>
-        /// ダンプファイルを作成するならtrue
+        /// USTREAMの動画リンクが応答したらtrue
         /// </summary>
-        private bool pdflg;
+        private bool ustreamLinkFound;
 
         // ユーザー ID
         public static string n_id;
@@ -275,7 +275,7 @@ namespace iTube
         private System.Windows.Forms.ColumnHeader columnHeader2;
         private System.Windows.Forms.ColumnHeader columnHeader3;
         private System.Windows.Forms.ListView listViewList;
-        private bool cntned;
+        private bool jobContinues;
         private System.Windows.Forms.Button BtnCancel;
         private System.Windows.Forms.ColumnHeader columnHeader5;
         private System.Windows.Forms.ColumnHeader columnHeader6;
