@@ -4,7 +4,6 @@ using Microsoft.Win32;
 using mshtml;
 using SHDocVw;
 using System;
-using System.Collections;
 using System.IO;
 using System.Net;
 using System.Runtime.CompilerServices;
@@ -276,21 +275,9 @@ namespace iTube
                 return;
             }
             listViewLog.BeginUpdate();
-            IEnumerator enumerator = listViewLog.SelectedItems.GetEnumerator();
-            try
+            foreach (ListViewItem listViewItem in listViewLog.SelectedItems)
             {
-                while (enumerator.MoveNext())
-                {
-                    ListViewItem listViewItem = (ListViewItem)enumerator.Current;
-                    listViewLog.Items.Remove(listViewItem);
-                }
-            }
-            finally
-            {
-                if (enumerator is IDisposable)
-                {
-                    (enumerator as IDisposable).Dispose();
-                }
+                listViewLog.Items.Remove(listViewItem);
             }
             listViewLog.EndUpdate();
             // Deleting first makes the append-mode writer below rewrite the log from scratch. With
