@@ -137,7 +137,7 @@ namespace iTube
                 f_pw = "";
             }
 
-            //更新数設定
+            //音量設定
             IniFileHandler.GetPrivateProfileString("general", "VolumeCnt", "", def1, (System.UInt32)def1.Capacity, DocPath + "settings.ini");
             if (def1.ToString().Length != 0)
             {
@@ -159,7 +159,7 @@ namespace iTube
 
             StringBuilder def2 = new StringBuilder(1024);
 
-            //Vixia codec利用するか否か
+            //動画コーデック（0: MPEG4, 1: H.264）
             IniFileHandler.GetPrivateProfileString("general", "vcodec", "1", def2, (System.UInt32)def1.Capacity, DocPath + "settings.ini");
             vcodec_check = def2.ToString();
 
@@ -186,7 +186,7 @@ namespace iTube
              ListViewItemComparer.ComparerMode.String,
              ListViewItemComparer.ComparerMode.String,
              ListViewItemComparer.ComparerMode.String};
-            //お気に入りリストのListViewItemSorterプロパティにアタッチする
+            //履歴リストのListViewItemSorterプロパティにアタッチする
             listViewLog.ListViewItemSorter = listViewItemSorter;
 
             //ログ読み込み
@@ -278,7 +278,7 @@ namespace iTube
             {
                 res = (HttpWebResponse)req.GetResponse();
                 sr = new StreamReader(res.GetResponseStream());
-                DataArrayYt(sr.ReadToEnd());
+                OfferUpdate(sr.ReadToEnd());
             }
             catch
             {
@@ -290,7 +290,7 @@ namespace iTube
         /// 更新処理
         /// </summary>
         /// <param name="page"></param>
-        private void DataArrayYt(String page)
+        private void OfferUpdate(String page)
         {
 
             String[] words = page.Split(',');
@@ -331,7 +331,7 @@ namespace iTube
         /*------------------------------------*/
 
         /// <summary>
-        /// WebBrowserControlの台詞内容をテキストボックスに書き込む
+        /// WebBrowserControlのURLをテキストボックスに書き込む
         /// </summary>
         private void axWebBrowser1_Navigated(object sender, WebBrowserNavigatedEventArgs e)
         {
@@ -404,7 +404,7 @@ namespace iTube
         }
 
         /// <summary>
-        /// 入力枠で沿えプットしたとき
+        /// 入力枠でEnterを押したとき
         /// </summary>
         private void txtURL_KeyPress(object sender, KeyPressEventArgs e)
         {

@@ -84,7 +84,7 @@ namespace iTube
         //WebClientNyコンソールから編集
         private System.Net.WebClient downloadClient;
         /// <summary>
-        /// ダイリーモーションのトップパスならTrue
+        /// WebClientのダウンロードが終わったらTrue
         /// </summary>
         private bool DailyCmpFlg = false;
 
@@ -129,23 +129,23 @@ namespace iTube
         public static string f_id;
         // FC2パスワード
         public static string f_pw;
-        // FC2アカウント
+        // 変更前のFC2アカウント
         public static string f_iold;
-        // FC2パスワード
+        // 変更前のFC2パスワード
         public static string f_pold;
 
-        //Webブラウザを表示するならTrue、そうでなければFし
+        //FC2用WebBrowserのページ読み込み中ならTrue、終わったらFalse
         private bool WebBrowserFlg;
 
         /// <summary>
-        /// ボリュームマウント用
+        /// 音量（0～10 dB）
         /// </summary>
         public static string VolumeCnt;
 
         //FC2クッキー
         private System.Net.CookieContainer Cookie_Fc2;
 
-        //FC2データ
+        //音量オプション（-vol）
         private string vnum;
 
         private bool bDownloadFmt22;
