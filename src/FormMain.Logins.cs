@@ -221,7 +221,7 @@ namespace iTube
             if (fc2gk == "")
             {
                 string innerText = webBrowserJS.Document.Body.InnerText;
-                string pattern = "#RESULT_START#([a-zA-Z0-9]*)#RESULT_FINISH#";
+                string pattern = KEY_GK_START + "([a-zA-Z0-9]*)" + KEY_GK_FINISH;
                 Match match = Regex.Match(innerText, pattern, RegexOptions.Compiled);
                 fc2gk = match.Groups[1].ToString();
                 // Cleared once the key is read: the blank page completes too, and with fc2gk still

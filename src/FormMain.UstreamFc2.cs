@@ -592,7 +592,7 @@ namespace iTube
 				source += @"<!--" + "\n";
 				// The key is written between markers so the DocumentCompleted side can cut it out
 				// of the rendered text.
-				source += @"document.write(""#RESULT_START#""+getKey()+""#RESULT_FINISH#"");" + "\n";
+				source += "document.write(\"" + KEY_GK_START + "\"+getKey()+\"" + KEY_GK_FINISH + "\");" + "\n";
 				source += @"-->" + "\n";
 				source += @"</script>" + "\n";
 				source += @"</body>" + "\n";
