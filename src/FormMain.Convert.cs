@@ -29,7 +29,7 @@ namespace iTube
             if (InvokeRequired) { BeginInvoke(new doConvertDelegate(doConvert)); return; }
 
             //変換が完了したら再度変換を開始する（１つだけの場合は、処理を終了する）
-            string strRequest;
+            string videoTitle;
             string strTemp;
             string sUrl = listViewList.Items[0].Text;
             // Sub-item 7 is the high quality flag: 1 raises the bitrate to 3000k and is also
@@ -200,36 +200,36 @@ namespace iTube
                     case 0:
                         // This type and the default use only the last path segment of the URL,
                         // with a leading slash, as the request key.
-                        strRequest = getFLVRequest("/" + arrURI[arrURI.Length - 1], i_url_hiqual);
+                        videoTitle = getFLVRequest("/" + arrURI[arrURI.Length - 1], i_url_hiqual);
                         break;
 
                     //Google Video
                     case 1:
-                        strRequest = getGFLVRequest(sUrl);
+                        videoTitle = getGFLVRequest(sUrl);
                         break;
 
                     //ニコニコ動画
                     case 2:
-                        strRequest = getSFLVRequest(sUrl);
+                        videoTitle = getSFLVRequest(sUrl);
                         break;
 
                     //Dailymotion
                     case 4:
-                        strRequest = getDFLVRequest(sUrl, i_url_hiqual);
+                        videoTitle = getDFLVRequest(sUrl, i_url_hiqual);
                         break;
 
                     //USTREAM
                     case 5:
-                        strRequest = getUFLVRequest(sUrl);
+                        videoTitle = getUFLVRequest(sUrl);
                         break;
 
                     //FC2
                     case 6:
-                        strRequest = getFFLVRequest(sUrl, i_url_hiqual);
+                        videoTitle = getFFLVRequest(sUrl, i_url_hiqual);
                         break;
 
                     default:
-                        strRequest = getFLVRequest("/" + arrURI[arrURI.Length - 1], i_url_hiqual);
+                        videoTitle = getFLVRequest("/" + arrURI[arrURI.Length - 1], i_url_hiqual);
                         break;
                 }
 
@@ -267,7 +267,7 @@ namespace iTube
             }
 
             //取得したタイトルをファイル名として使える文字列にする
-            strRequest = toFileName(strRequest);
+            videoTitle = toFileName(videoTitle);
 
             // FLVPath must exist here, since its length sets the progress range in kilobytes; for
             // example, a 5,000,000-byte file gives a Maximum of 5000.
@@ -454,23 +454,23 @@ namespace iTube
                 case MOV_CONVERT_TYPE_MP4_TO_ITUNES:
 
                     //ファイル名がかぶらないように修正
-                    while (System.IO.File.Exists(itunes_pass + strRequest + ".mp4"))
+                    while (System.IO.File.Exists(itunes_pass + videoTitle + ".mp4"))
                     {
                         // Adds underscores until the name is unused, for example "clip" becomes
                         // "clip_" and then "clip__", so an existing file in the library folder is
                         // never overwritten.
-                        strRequest = strRequest + "_";
+                        videoTitle = videoTitle + "_";
                     }
 
                     //ファイルの移動
-                    File.Move(FLVPath + ".mp4", itunes_pass + strRequest + ".mp4");
+                    File.Move(FLVPath + ".mp4", itunes_pass + videoTitle + ".mp4");
 
                     //iTunesへの登録
                     lblStatus.Text = this.m_ResourceManager.GetString("Importing");
                     // The import helper is judged only by its standard output: exactly "ok" means
                     // success, and anything else, including trailing whitespace, counts as a
                     // failure.
-                    this.import.StartInfo.Arguments = "\"" + itunes_pass + strRequest + ".mp4" + '"';
+                    this.import.StartInfo.Arguments = "\"" + itunes_pass + videoTitle + ".mp4" + '"';
                     this.import.Start();
 
                     if (this.import.StandardOutput.ReadToEnd().Equals("ok"))
@@ -504,7 +504,7 @@ namespace iTube
                     }
 
                     //PSP転送処理
-                    tfile = makeFileName(strTemp + strRequest);
+                    tfile = makeFileName(strTemp + videoTitle);
 
                     //PSPの容量がいっぱいの場合
                     if (tfile == "")
@@ -572,7 +572,7 @@ namespace iTube
                     }
 
                     //Walkman転送処理
-                    string movtfile = makeFileName(strTemp + strRequest);
+                    string movtfile = makeFileName(strTemp + videoTitle);
 
                     //Walkmanの容量がいっぱいの場合
                     if (movtfile == "")
@@ -635,7 +635,7 @@ namespace iTube
                     }
 
                     //PSP転送処理
-                    string mp3tfile = makeFileName(strTemp + strRequest);
+                    string mp3tfile = makeFileName(strTemp + videoTitle);
 
                     //PSPの容量がいっぱいの場合
                     if (mp3tfile == "")
@@ -697,10 +697,10 @@ namespace iTube
                     if (MtpCheck == 0)
                     {
                         //ファイルの移動
-                        File.Move(FLVPath + ".mp4", DocPath + strRequest + ".mp4");
-                        MessageBox.Show(DocPath + strRequest);
+                        File.Move(FLVPath + ".mp4", DocPath + videoTitle + ".mp4");
+                        MessageBox.Show(DocPath + videoTitle);
                         //exe起動
-                        this.process_mtpTra.StartInfo.Arguments = "0 \"" + DocPath + strRequest + ".mp4\"";
+                        this.process_mtpTra.StartInfo.Arguments = "0 \"" + DocPath + videoTitle + ".mp4\"";
                         // "MTP転送中" is looked up as a resource key, so if that key is missing the
                         // label gets null.
                         lblStatus.Text = this.m_ResourceManager.GetString("MTP転送中");
@@ -708,18 +708,18 @@ namespace iTube
                         this.process_mtpTra.WaitForExit();
 
                         //ファイルの削除
-                        System.IO.File.Delete(DocPath + strRequest + ".mp4");
+                        System.IO.File.Delete(DocPath + videoTitle + ".mp4");
                     }
                     else
                     {
                         //ファイル名がかぶらないように修正
-                        while (System.IO.File.Exists(getAndMovDirPath() + strRequest + ".mp4"))
+                        while (System.IO.File.Exists(getAndMovDirPath() + videoTitle + ".mp4"))
                         {
-                            strRequest = strRequest + "_";
+                            videoTitle = videoTitle + "_";
                         }
 
                         //ファイルの移動
-                        File.Move(FLVPath + ".mp4", getAndMovDirPath() + strRequest + ".mp4");
+                        File.Move(FLVPath + ".mp4", getAndMovDirPath() + videoTitle + ".mp4");
                     }
 
                     lblStatus.Text = this.m_ResourceManager.GetString("Done");
@@ -745,27 +745,27 @@ namespace iTube
                     if (MtpCheck == 0)
                     {
                         //ファイルの移動
-                        File.Move(FLVPath + ".mp3", DocPath + strRequest + ".mp3");
+                        File.Move(FLVPath + ".mp3", DocPath + videoTitle + ".mp3");
 
                         //exe起動
-                        this.process_mtpTra.StartInfo.Arguments = "0 \"" + DocPath + strRequest + ".mp3\"";
+                        this.process_mtpTra.StartInfo.Arguments = "0 \"" + DocPath + videoTitle + ".mp3\"";
                         lblStatus.Text = this.m_ResourceManager.GetString("MTP転送中");
                         this.process_mtpTra.Start();
                         this.process_mtpTra.WaitForExit();
 
                         //ファイルの削除
-                        System.IO.File.Delete(DocPath + strRequest + ".mp3");
+                        System.IO.File.Delete(DocPath + videoTitle + ".mp3");
                     }
                     else
                     {
                         //ファイル名がかぶらないように修正
-                        while (System.IO.File.Exists(getAndMusicDirPath() + strRequest + ".mp3"))
+                        while (System.IO.File.Exists(getAndMusicDirPath() + videoTitle + ".mp3"))
                         {
-                            strRequest = strRequest + "_";
+                            videoTitle = videoTitle + "_";
                         }
 
                         //ファイルの移動
-                        File.Move(FLVPath + ".mp3", getAndMusicDirPath() + strRequest + ".mp3");
+                        File.Move(FLVPath + ".mp3", getAndMusicDirPath() + videoTitle + ".mp3");
                     }
 
                     lblStatus.Text = this.m_ResourceManager.GetString("Done");
@@ -775,17 +775,17 @@ namespace iTube
                 //iTunesによるmp3の登録
                 case MOV_CONVERT_TYPE_MP3_TO_ITUNES:
                     //ファイル名がかぶらないように修正
-                    while (System.IO.File.Exists(itunes_pass + strRequest + ".mp3"))
+                    while (System.IO.File.Exists(itunes_pass + videoTitle + ".mp3"))
                     {
-                        strRequest = strRequest + "_";
+                        videoTitle = videoTitle + "_";
                     }
 
                     //ファイルの移動
-                    File.Move(FLVPath + ".mp3", itunes_pass + strRequest + ".mp3");
+                    File.Move(FLVPath + ".mp3", itunes_pass + videoTitle + ".mp3");
 
                     //iTunesへの登録
                     lblStatus.Text = this.m_ResourceManager.GetString("Importing");
-                    this.import.StartInfo.Arguments = "\"" + itunes_pass + strRequest + ".mp3" + '"';
+                    this.import.StartInfo.Arguments = "\"" + itunes_pass + videoTitle + ".mp3" + '"';
                     this.import.Start();
 
                     if (this.import.StandardOutput.ReadToEnd().Equals("ok"))
@@ -843,17 +843,17 @@ namespace iTube
                     if (bDownloadFmt22 == true)
                     {
                         //ファイル名がかぶらないように修正
-                        while (System.IO.File.Exists(itunes_pass + strRequest + ".mp4"))
+                        while (System.IO.File.Exists(itunes_pass + videoTitle + ".mp4"))
                         {
-                            strRequest = strRequest + "_";
+                            videoTitle = videoTitle + "_";
                         }
 
                         //ファイルの移動
-                        File.Move(FLVPath, itunes_pass + strRequest + ".mp4");
+                        File.Move(FLVPath, itunes_pass + videoTitle + ".mp4");
 
                         //iTunesへの登録
                         lblStatus.Text = this.m_ResourceManager.GetString("Importing");
-                        this.import.StartInfo.Arguments = "\"" + itunes_pass + strRequest + ".mp4" + '"';
+                        this.import.StartInfo.Arguments = "\"" + itunes_pass + videoTitle + ".mp4" + '"';
                         this.import.Start();
 
                         if (this.import.StandardOutput.ReadToEnd().Equals("ok"))
@@ -1124,7 +1124,7 @@ namespace iTube
             this.listViewList.EndUpdate();
 
             //ログ作成
-            AddLog(strRequest, sUrl);
+            AddLog(videoTitle, sUrl);
 
             //次のファイルのコンバート開始
             if (this.listViewList.Items.Count >= 1)
